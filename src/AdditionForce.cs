@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AdditionForce : MonoBehaviour {
+    public float thrust;
+    public Rigidbody rb;
+	void FixedUpdate ()
+    {
+
+        rb.AddForce(transform.forward *thrust);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LoadLevel : MonoBehaviour {
+
+	public static bool levelbool;
+
+}

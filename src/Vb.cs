@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Vb declares no members.
+/// </summary>
+public class Vb : MonoBehaviour {
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds an index, a distance and a name together.
+/// </summary>
+struct casthit {
+	public int index;
+	public float distance;
+	public string name;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class nullparent : MonoBehaviour {
+
+	void Start () {
+		transform.parent = null;
+	}
+	
+}

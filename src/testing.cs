@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class testing : MonoBehaviour {
+
+	void Start () {
+	
+	}
+}
