@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class dronebulletmanage : MonoBehaviour {
+
+	public static bool dronebulletkilled;
+
+}
