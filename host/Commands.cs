@@ -51,7 +51,7 @@ public static class Commands
 					Fingers(F(a[9]), new Vector2(F(a[1]), F(a[2])), new Vector2(F(a[5]), F(a[6])), new Vector2(F(a[3]), F(a[4])), new Vector2(F(a[7]), F(a[8])));
 					break;
 				case "set": Set(a[1], a[2]); break;
-				case "show": Engine.Log(a.Length > 1 ? Show(Find(a[1]), 0, true) : Show()); break;
+				case "show": Engine.Log((a.Length > 1 ? Show(Find(a[1]), 0, true) : Show()).TrimEnd()); break;
 				case "prefs": Engine.Log(string.Join("\n", PlayerPrefs.All.Select(p => $"{p.Key} = {Convert.ToString(p.Value, C)}"))); break;
 				default: Engine.Log("unknown command: " + a[0] + "\n" + Help); break;
 			}

@@ -204,7 +204,7 @@ public static class Scenes
 		var p = Level<AP_HitSlowPreset>();
 		var ui = p.ui;
 		var driver = Person("Driver", 5, 45, "Bip001", "run", "death backward");
-		var move = driver.Mover<iMove>(Path("DriverPath", 5, 0, 45, 5, 0, 55, 5, 0, 65), 1, 5, 5);
+		var move = driver.Mover<iMove>(Path("DriverPath", 5, 0, 45, 5, 0, 55, 5, 0, 65), 1, 0, 5);
 		move.walkAnim = "run";
 		move.enabled = false;
 		driver.Add<Hit_Body>(h => h.obj1 = ui);

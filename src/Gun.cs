@@ -39,7 +39,7 @@ public class Gun : MonoBehaviour {
 	/// </summary>
 	public void Shoot()
 	{
-		if (!enabled)
+		if (!isActiveAndEnabled)
 			return;
 		GameObject bullet = new GameObject("Bullet");
 		bullet.tag = "Bullet";

@@ -172,9 +172,7 @@ public class Hit_Body : AS_BulletHiter {
 			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
 				
 				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
-					// This test is always false inside the Level2 branch, so the camera is never
-					// retargeted.
-					if(Application.loadedLevelName.ToString().Equals("Level3"))
+					if(Application.loadedLevelName.ToString().Equals("Level2"))
 					{ 
 					GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip001").transform;
 					}
@@ -299,6 +297,23 @@ public class Hit_Body : AS_BulletHiter {
 			
 	}
 	
+	
+	/// <summary>
+	/// A collider tagged Head takes the head shot, one tagged Civilian the civilian shot, any other
+	/// the body shot. A kill confirms the target's death, so no later fail.
+	/// </summary>
+	public override void OnHit(RaycastHit hit,AS_Bullet bullet)
+	{
+		if(hit.collider.tag == "Head")
+			HeadShotFun();
+		else if(hit.collider.tag == "Civilian")
+			CivilianShotFun();
+		else
+			BodyShotFun();
+		if(isEnemyDead)
+			Gun.enemyDeathConform = true;
+		base.OnHit(hit,bullet);
+	}
 	
 	public void CivilianShotFun()
 	{

@@ -405,9 +405,10 @@ void LateUpdate()
             }
              
             pausebtn.SetActive(false);
-            if (Hit_Head.civiliankillsound)
+            if (Hit_Head.civiliankillsound || Hit_Body.civiliankillsound)
             {
                 Hit_Head.civiliankillsound = false;
+                Hit_Body.civiliankillsound = false;
                 civiliankilled.SetActive(true);
             }
 

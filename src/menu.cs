@@ -209,12 +209,6 @@ public class menu : MonoBehaviour
 				purchasebtn3.SetActive (false);
 				nextbtn3.SetActive(true);
 				highscroe.text = purchase.ToString ();
-			}
-				else
-			{
-					errorbtnclick();
-					PlusBtnClick();
-					ShowCashMessage();
 			if (store) 
 			{
 				purchased.SetActive (true);
@@ -223,6 +217,12 @@ public class menu : MonoBehaviour
 			{
 				purchased.SetActive (false);
 			}
+			}
+				else
+			{
+					errorbtnclick();
+					PlusBtnClick();
+					ShowCashMessage();
 				}
 			
 
@@ -262,12 +262,6 @@ public class menu : MonoBehaviour
 				purchasebtn5.SetActive (false);
 				nextbtn5.SetActive(true);
 				highscroe.text = purchase.ToString ();
-			}
-			else
-		{
-				errorbtnclick();
-				PlusBtnClick();
-				ShowCashMessage();
 					if (store) 
 				{
 					purchased.SetActive (true);
@@ -277,6 +271,12 @@ public class menu : MonoBehaviour
 					purchased.SetActive (false);
 					
 				}
+			}
+			else
+		{
+				errorbtnclick();
+				PlusBtnClick();
+				ShowCashMessage();
 
 		}
 
