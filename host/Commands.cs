@@ -16,7 +16,7 @@ public static class Commands
   call OBJECT COMPONENT.METHOD [ARG]  what a button or an event of the scene does (ARG: a number, a word, or an object)
   click OBJECT                        press the UI button on OBJECT
   key NAME                            press a key for one frame (escape)
-  aim OBJECT                          turn the player's camera toward OBJECT
+  aim OBJECT                          turn the player's gun camera toward OBJECT
   mouse X Y                           click the mouse at X,Y
   drag X1 Y1 X2 Y2 SECONDS            hold the mouse from X1,Y1 to X2,Y2
   touch X1 Y1 X2 Y2 SECONDS           move one finger from X1,Y1 to X2,Y2
@@ -64,12 +64,15 @@ public static class Commands
 
 	static float F(string s) => float.Parse(s, C);
 
+	/// <summary>Runs a frame with that input; a scene loaded in it gets its first frame too, as before any input.</summary>
 	public static void Frame(Action input = null)
 	{
 		if (Engine.quit) return;
 		Input.NextFrame();
 		input?.Invoke();
+		int loads = Engine.loads;
 		Engine.Frame();
+		if (Engine.loads != loads) Engine.Frame();
 	}
 
 	public static void Wait(float seconds)
@@ -109,7 +112,7 @@ public static class Commands
 	static void Aim(GameObject g)
 	{
 		var box = g.GetComponent<BoxCollider>();
-		Camera.main.transform.LookAt(box ? g.transform.TransformPoint(box.center) : g.transform.position);
+		UnityEngine.Object.FindObjectOfType<Gun>().NormalCamera.transform.LookAt(box ? g.transform.TransformPoint(box.center) : g.transform.position);
 	}
 
 	static void Drag(float x1, float y1, float x2, float y2, float seconds)

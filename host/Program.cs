@@ -15,6 +15,7 @@ public static class Program
 		Scenes.Register();
 		PlayerPrefs.Load(Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt");
 		Engine.Load(args.FirstOrDefault(a => !a.StartsWith("--")) ?? "Splash");
+		Engine.Frame();
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 		{

@@ -222,19 +222,20 @@ public static class Scenes
 
 	static void Level4()
 	{
+		Obj("SketchCamera", null, 0, 0, -10, "MainCamera").Add<Camera>(c => { c.orthographic = true; c.orthographicSize = 360; });
 		var p = Level<AP_SlowHitPreset>();
 		var ui = p.ui;
 		var civilian = Civilian("TargetMaleCivilian", "MaleCivilian", ui, Path("CivilianPath", 0, 0, 50, 0, 0, 52, 0, 0, 54), CivilianClips);
-		GameObject Gunman(string name, float from, float to)
+		GameObject Gunman(string name, float from, float to, float wait)
 		{
 			var g = Person(name, from, 50, "Bip01", "walk", "ShotPistol", "death backward");
-			g.Mover<iMove>(Path(name + "Path", from, 0, 50, to, 0, 50), 1.5f, 0, 0);
+			g.Mover<iMove>(Path(name + "Path", from, 0, 50, to, 0, 50), 1.5f, wait, 0);
 			g.Add<iTween>();
 			g.Add<Hit_Body>(h => h.obj1 = ui);
 			return g;
 		}
-		Gunman("enemyTransform1", -15, -6);
-		Gunman("enemyTransform2", 15, 8);
+		Gunman("enemyTransform1", -15, -6, 2);
+		Gunman("enemyTransform2", 15, 8, 10);
 		var killer = Obj("CivilianKillr");
 		var sound = killer.Sound();
 		killer.Add<CivilianKillr>(k =>
@@ -303,10 +304,10 @@ public static class Scenes
 			guard.Add<EnemyAttack>(e => { e.enabled = false; e.player = p.camera.transform; });
 			guard.Add<Hit_Body>(h => h.obj1 = ui);
 		}
-		var civilian = Civilian("TargetMaleCivilian", "MaleCivilian", ui, Path("CivilianPath", 0, 0, 35, 0, 0, 25, 0, 0, 15), CivilianClips);
+		var civilian = Civilian("TargetMaleCivilian", "MaleCivilian", ui, Path("CivilianPath", 3, 0, 35, 3, 0, 25, 3, 0, 15), CivilianClips);
 		Person("Attack1", -4, 30, "Bip001", "ShotPistol", "Idle1", "Die").Add<Hit_Body>(h => h.obj1 = ui);
 		Obj("Attack2", null, 4, 0, 30).Clips("ShotPistol", "Idle1");
-		Obj("endPoint1", null, 0, 0, 25);
+		Obj("endPoint1", null, 3, 0, 25);
 		var attack = Obj("CivilianAttack");
 		attack.Sound();
 		attack.Add<AttackOnCivilian>(a => { a.TargetMaleCivilian = civilian.transform; a.male = true; });

@@ -85,8 +85,8 @@ public class AS_Bullet : MonoBehaviour
 			var hiters = Hiters(hit.collider);
 			if (hit.distance <= step)
 			{
-				foreach (var h in hiters) h.OnHit(hit, this);
 				if (hiters.Length > 0 && ActionPreset) ActionPreset.TargetHited(this, hiters[0], hit.point);
+				foreach (var h in hiters) h.OnHit(hit, this);
 				Destroy(gameObject);
 				return;
 			}

@@ -12,8 +12,13 @@ namespace UnityEngine
 {
 	public class Object
 	{
+		static int lastId;
+		readonly int id = ++lastId;
 		internal string _name = "";
 		internal bool destroyed;
+		public int GetInstanceID() => id;
+		public override int GetHashCode() => id;
+		public override bool Equals(object o) => ReferenceEquals(this, o);
 		public virtual string name { get => _name; set => _name = value; }
 		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
 		public static bool operator ==(Object a, Object b)
@@ -246,6 +251,7 @@ namespace UnityEngine
 		public static readonly List<string> lines = new List<string>();
 		public static readonly List<string> errors = new List<string>();
 		public static bool quit;
+		public static int loads;
 
 		public static void Log(string line) { lines.Add(line); output.WriteLine(line); }
 		public static void Error(string line) { errors.Add(line); Log("error: " + line); }
@@ -291,6 +297,7 @@ namespace UnityEngine
 			Clear();
 			Application.loadedLevel = i;
 			Application.loadedLevelName = name;
+			loads++;
 			Log("scene: " + name);
 			building = true;
 			try { scenes[i].build(); }
