@@ -143,7 +143,6 @@ public static class Commands
 				Vector2 step = (ends[k + 1] - ends[k]) / (n - 1);
 				Input.touches.Add(new Touch
 				{
-					fingerId = k / 2,
 					position = ends[k] + step * i,
 					deltaPosition = step,
 					phase = i == 0 ? TouchPhase.Began : i == n - 1 ? TouchPhase.Ended : TouchPhase.Moved

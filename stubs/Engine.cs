@@ -16,7 +16,6 @@ namespace UnityEngine
 		readonly int id = ++lastId;
 		internal string _name = "";
 		internal bool destroyed;
-		public int GetInstanceID() => id;
 		public override int GetHashCode() => id;
 		public override bool Equals(object o) => ReferenceEquals(this, o);
 		public virtual string name { get => _name; set => _name = value; }
@@ -101,7 +100,6 @@ namespace UnityEngine
 		public Transform transform => go.transform;
 		public string tag { get => go.tag; set => go.tag = value; }
 		public override string name { get => go.name; set => go.name = value; }
-		public bool CompareTag(string t) => go.tag == t;
 		public Component GetComponent(Type t) => go.GetComponent(t);
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public Component GetComponent(string t) => go.GetComponent(t);
@@ -118,8 +116,6 @@ namespace UnityEngine
 		public Animation animation => GetComponent<Animation>();
 		public Renderer renderer => GetComponent<Renderer>();
 		public Camera camera => GetComponent<Camera>();
-		public Rigidbody rigidbody => GetComponent<Rigidbody>();
-		public Collider collider => GetComponent<Collider>();
 	}
 
 	public class Behaviour : Component
@@ -143,8 +139,6 @@ namespace UnityEngine
 		public void Invoke(string method, float time) => Engine.invokes.Add(new Engine.Call { mb = this, method = method, due = Time.time + time });
 		public void InvokeRepeating(string method, float time, float repeat) =>
 			Engine.invokes.Add(new Engine.Call { mb = this, method = method, due = Time.time + time, repeat = repeat });
-		public void CancelInvoke() => Engine.invokes.RemoveAll(c => c.mb == this);
-		public bool IsInvoking(string method) => Engine.invokes.Any(c => c.mb == this && c.method == method);
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			var co = new Coroutine { owner = this, stack = { routine } };
@@ -190,8 +184,6 @@ namespace UnityEngine
 			if (worldPositionStays) { position = pos; rotation = rot; }
 		}
 		public Transform root => _parent == null ? this : _parent.root;
-		public int childCount => children.Count;
-		public Transform GetChild(int i) => children[i];
 		public Transform Find(string n) => children.FirstOrDefault(c => c.name == n);
 		public Transform FindChild(string n) => Find(n);
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
@@ -257,7 +249,6 @@ namespace UnityEngine
 		public static void Error(string line) { errors.Add(line); Log("error: " + line); }
 
 		public static void AddScene(string name, Action build) => scenes.Add((name, build));
-		public static IEnumerable<string> SceneNames => scenes.Select(s => s.name);
 		internal static int SceneIndex(string name) => scenes.FindIndex(s => s.name == name);
 		internal static string SceneName(int i) => i >= 0 && i < scenes.Count ? scenes[i].name : null;
 		public static IEnumerable<GameObject> Objects => objects.Where(g => g);

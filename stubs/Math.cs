@@ -30,15 +30,11 @@ namespace UnityEngine
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 forward => new Vector3(0, 0, 1);
-		public static Vector3 back => new Vector3(0, 0, -1);
 		public static Vector3 up => new Vector3(0, 1, 0);
-		public static Vector3 down => new Vector3(0, -1, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
-		public static Vector3 left => new Vector3(-1, 0, 0);
 		public float sqrMagnitude => x * x + y * y + z * z;
 		public float magnitude => MathF.Sqrt(sqrMagnitude);
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public void Normalize() { this = normalized; }
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
@@ -75,7 +71,6 @@ namespace UnityEngine
 		public static Quaternion Euler(float x, float y, float z) =>
 			From(SN.Quaternion.CreateFromYawPitchRoll(y * Mathf.Deg2Rad, x * Mathf.Deg2Rad, z * Mathf.Deg2Rad));
 		public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
-		public static Quaternion AngleAxis(float angle, Vector3 axis) => From(SN.Quaternion.CreateFromAxisAngle(axis.normalized.N, angle * Mathf.Deg2Rad));
 		public static Quaternion Inverse(Quaternion q) => From(SN.Quaternion.Inverse(q.N));
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => From(SN.Quaternion.Slerp(a.N, b.N, Mathf.Clamp01(t)));
 		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
@@ -117,8 +112,6 @@ namespace UnityEngine
 		public Matrix4x4 inverse { get { SN.Matrix4x4.Invert(m, out var r); return new Matrix4x4 { m = r }; } }
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b) => new Matrix4x4 { m = b.m * a.m };
 		public Vector3 MultiplyPoint(Vector3 p) => Vector3.From(SN.Vector3.Transform(p.N, m));
-		public Vector3 MultiplyPoint3x4(Vector3 p) => MultiplyPoint(p);
-		public Vector3 MultiplyVector(Vector3 v) => Vector3.From(SN.Vector3.TransformNormal(v.N, m));
 	}
 
 	public struct Color
@@ -126,7 +119,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white => new Color(1, 1, 1);
-		public static Color black => new Color(0, 0, 0);
 		public static Color red => new Color(1, 0, 0);
 		public static Color green => new Color(0, 1, 0);
 		public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
@@ -144,7 +136,6 @@ namespace UnityEngine
 		public float yMin => y;
 		public float xMax => x + width;
 		public float yMax => y + height;
-		public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
 	}
 
 	public static class Mathf
@@ -156,13 +147,8 @@ namespace UnityEngine
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static float Clamp01(float v) => Clamp(v, 0, 1);
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-		public static float Sqrt(float f) => MathF.Sqrt(f);
-		public static float Sin(float f) => MathF.Sin(f);
-		public static float Cos(float f) => MathF.Cos(f);
 		public static float Asin(float f) => MathF.Asin(f);
 		public static float Acos(float f) => MathF.Acos(f);
-		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
 	}
 
 	public static class Random
@@ -170,6 +156,5 @@ namespace UnityEngine
 		internal static System.Random rng = new System.Random(1);
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
-		public static float value => (float)rng.NextDouble();
 	}
 }

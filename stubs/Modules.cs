@@ -11,26 +11,24 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time, deltaTime, unscaledTime, unscaledDeltaTime, fixedDeltaTime = 0.02f;
+		public static float time, deltaTime, unscaledTime, fixedDeltaTime = 0.02f;
 		public static int frameCount;
 		static float scale = 1;
 		public static float timeScale { get => scale; set => scale = Mathf.Max(0, value); }
-		internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; fixedDeltaTime = 0.02f; scale = 1; frameCount = 0; }
+		internal static void Reset() { time = deltaTime = unscaledTime = 0; fixedDeltaTime = 0.02f; scale = 1; frameCount = 0; }
 		internal static void Advance(float step)
 		{
 			frameCount++;
-			unscaledDeltaTime = step;
 			unscaledTime += step;
 			deltaTime = step * scale;
 			time += deltaTime;
 		}
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Backspace, Tab }
+	public enum KeyCode { None, Escape }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
 	}
@@ -48,7 +46,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
 		public static bool GetKeyDown(string name) => GetKeyDown(Key(name));
 		public static bool GetKeyUp(KeyCode k) => keysUp.Contains(k);
-		public static bool GetKeyUp(string name) => GetKeyUp(Key(name));
 		public static bool GetMouseButton(int b) => mouseHeld[b];
 		public static bool GetMouseButtonDown(int b) => mouseDown[b];
 		public static bool GetMouseButtonUp(int b) => mouseUp[b];
@@ -76,7 +73,7 @@ namespace UnityEngine
 
 	public static class SleepTimeout
 	{
-		public const int NeverSleep = -1, SystemSetting = -2;
+		public const int NeverSleep = -1;
 	}
 
 	/// <summary>Saved values; kept in the file at path (none: memory only).</summary>
@@ -87,17 +84,13 @@ namespace UnityEngine
 		public static IEnumerable<KeyValuePair<string, object>> All => values.OrderBy(v => v.Key, StringComparer.Ordinal);
 		public static int GetInt(string key, int def = 0) => values.TryGetValue(key, out var v) && v is int i ? i : def;
 		public static float GetFloat(string key, float def = 0) => values.TryGetValue(key, out var v) && v is float f ? f : def;
-		public static string GetString(string key, string def = "") => values.TryGetValue(key, out var v) && v is string s ? s : def;
 		public static void SetInt(string key, int v) => values[key] = v;
 		public static void SetFloat(string key, float v) => values[key] = v;
-		public static void SetString(string key, string v) => values[key] = v;
-		public static bool HasKey(string key) => values.ContainsKey(key);
-		public static void DeleteAll() => values.Clear();
 		internal static void Clear() { values.Clear(); path = null; }
 		public static void Save()
 		{
 			if (path == null) return;
-			File.WriteAllLines(path, values.Select(v => $"{v.Key}\t{(v.Value is int ? "int" : v.Value is float ? "float" : "string")}\t{Convert.ToString(v.Value, CultureInfo.InvariantCulture)}"));
+			File.WriteAllLines(path, values.Select(v => $"{v.Key}\t{(v.Value is int ? "int" : "float")}\t{Convert.ToString(v.Value, CultureInfo.InvariantCulture)}"));
 		}
 		public static void Load(string file)
 		{
@@ -105,8 +98,7 @@ namespace UnityEngine
 			values.Clear();
 			if (!File.Exists(file)) return;
 			foreach (var parts in File.ReadAllLines(file).Select(l => l.Split('\t')).Where(p => p.Length == 3))
-				values[parts[0]] = parts[1] == "int" ? int.Parse(parts[2], CultureInfo.InvariantCulture)
-					: parts[1] == "float" ? (object)float.Parse(parts[2], CultureInfo.InvariantCulture) : parts[2];
+				values[parts[0]] = parts[1] == "int" ? int.Parse(parts[2], CultureInfo.InvariantCulture) : (object)float.Parse(parts[2], CultureInfo.InvariantCulture);
 		}
 	}
 
@@ -141,8 +133,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Engine.Log(message?.ToString() ?? "Null");
-		public static void LogWarning(object message) => Log(message);
-		public static void LogError(object message) => Engine.Error(message?.ToString());
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
@@ -265,7 +255,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, orthographicSize = 5, depth;
+		public float fieldOfView = 60, orthographicSize = 5;
 		public bool orthographic;
 		public int pixelWidth => Screen.width;
 		public int pixelHeight => Screen.height;
@@ -287,10 +277,9 @@ namespace UnityEngine
 	{
 		public float volume = 1;
 		public AudioClip clip;
-		public bool loop, isPlaying;
+		public bool isPlaying;
 		public void Play() { isPlaying = true; Engine.Log($"sound: {name} plays {clip?.name ?? "its clip"} at volume {volume:F2}"); }
 		public void Pause() { isPlaying = false; Engine.Log($"sound: {name} paused"); }
-		public void Stop() => isPlaying = false;
 		public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1);
 		public void PlayOneShot(AudioClip c, float scale) => Engine.Log($"sound: {c?.name} at volume {volume * scale:F2}");
 		public static void PlayClipAtPoint(AudioClip c, Vector3 position) => PlayClipAtPoint(c, position, 1);
@@ -312,7 +301,6 @@ namespace UnityEngine
 		public string playing;
 		public void AddClip(AnimationClip clip, string newName) => states[newName] = new AnimationState { name = newName };
 		public AnimationState this[string clip] => states.TryGetValue(clip, out var s) ? s : null;
-		public bool IsPlaying(string clip) => playing == clip;
 		public bool Play(string clip)
 		{
 			if (!states.ContainsKey(clip)) { Engine.Log($"The animation state {clip} could not be played because it couldn't be found!"); return false; }

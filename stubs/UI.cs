@@ -10,9 +10,7 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) => listeners.Add(call);
-		public void RemoveListener(UnityAction call) => listeners.Remove(call);
 		public void RemoveAllListeners() => listeners.Clear();
-		public int listenerCount => listeners.Count;
 		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
 	}
 }
@@ -44,7 +42,7 @@ namespace UnityEngine.UI
 
 	public class Slider : MonoBehaviour
 	{
-		public float value, minValue, maxValue = 1;
+		public float value;
 	}
 }
 
