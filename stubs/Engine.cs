@@ -141,7 +141,7 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Call { mb = this, method = method, due = Time.time + time, repeat = repeat });
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			var co = new Coroutine { owner = this, stack = { routine } };
+			var co = new Coroutine { owner = this, routine = routine };
 			Engine.coroutines.Add(co);
 			Engine.Resume(co);
 			return co;
@@ -154,7 +154,7 @@ namespace UnityEngine
 	public class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal List<IEnumerator> stack = new List<IEnumerator>();
+		internal IEnumerator routine;
 		internal float waitUntil;
 		internal int frame = -1;
 		internal bool done;
@@ -415,23 +415,10 @@ namespace UnityEngine
 		internal static void Resume(Coroutine co)
 		{
 			co.frame = Time.frameCount;
-			while (co.stack.Count > 0)
-			{
-				var it = co.stack[^1];
-				bool more;
-				try { more = it.MoveNext(); }
-				catch (Exception e) { Report(e, co.owner.GetType().Name + " coroutine"); co.done = true; return; }
-				if (!more) { co.stack.RemoveAt(co.stack.Count - 1); continue; }
-				object y = it.Current;
-				co.waitUntil = y is WaitForSeconds w ? Time.time + w.seconds : 0;
-				if (y is IEnumerator nested) { co.stack.Add(nested); continue; }
-				if (y is AsyncOperation op) co.stack.Add(Until(op));
-				return;
-			}
-			co.done = true;
+			try { co.done = !co.routine.MoveNext(); }
+			catch (Exception e) { Report(e, co.owner.GetType().Name + " coroutine"); co.done = true; return; }
+			co.waitUntil = co.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
 		}
-
-		static IEnumerator Until(AsyncOperation op) { while (!op.isDone) yield return null; }
 
 		internal static MethodInfo Method(Type t, string name, int args)
 		{
