@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Switched on when the target is alerted: the soldier faces the player and fires at intervals,
-/// each shot taking health and flashing the blood. Once health falls below 2 the level fails.
+/// each shot taking health and flashing the blood, until the soldier is dead. Once health falls
+/// below 2 the level fails.
 /// </summary>
 public class EnemyAttack : MonoBehaviour {
 
@@ -18,7 +19,7 @@ public class EnemyAttack : MonoBehaviour {
 	}
 
 	void Update () {
-		if (UserInterface.levelFailBool || UserInterface.levelCompBool)
+		if (UserInterface.levelFailBool || UserInterface.levelCompBool || GetComponent<Hit_Body>().isEnemyDead)
 			return;
 		if (player)
 			transform.LookAt(player);

@@ -300,7 +300,7 @@ public class Hit_Body : AS_BulletHiter {
 	
 	/// <summary>
 	/// A collider tagged Head takes the head shot, one tagged Civilian the civilian shot, any other
-	/// the body shot. A kill confirms the target's death, so no later fail.
+	/// the body shot. A kill that wins the level confirms the target's death, so no later fail.
 	/// </summary>
 	public override void OnHit(RaycastHit hit,AS_Bullet bullet)
 	{
@@ -310,7 +310,7 @@ public class Hit_Body : AS_BulletHiter {
 			CivilianShotFun();
 		else
 			BodyShotFun();
-		if(isEnemyDead)
+		if(isEnemyDead && (UserInterface.levelCompBool || UserInterface.level1complete))
 			Gun.enemyDeathConform = true;
 		base.OnHit(hit,bullet);
 	}

@@ -146,6 +146,7 @@ public class UserInterface : MonoBehaviour
         level5complete = false;
         level6complete = false;
         Hit_Body.civiliankillsound = false;
+        Hit_Head.civiliankillsound = false;
         Hit_Normal.attackoncar = false;
         pauseBool = false;
         levelFailBool = false;

@@ -109,6 +109,7 @@ public class myActionCam : MonoBehaviour
 	{
 
 		CameraRestore();
+		Destroy(gameObject);
 	}
 
 

@@ -66,10 +66,11 @@ public class LevelScriptTests
 	}
 
 	[Fact]
-	public void Civilian_killer_shoots_and_the_level_fails_as_civilian_killed()
+	public void Civilian_killer_shoots_and_the_level_fails_as_civilian_killed_after_a_kill_that_does_not_win()
 	{
 		Start("Level4");
-		WaitFor(() => Logged("animation: enemyTransform1 plays ShotPistol"), 10);
+		Shoot("enemyTransform2");
+		WaitFor(() => Logged("animation: enemyTransform1 plays ShotPistol"), 40);
 		Assert.Equal(0f, Get<iMove>("enemyTransform1").speed);
 		Assert.False(Get<iTween>("enemyTransform1").enabled);
 		Assert.True(Shown("mFlame1"));

@@ -125,9 +125,9 @@ public class LevelTests
 	{
 		Start("Level2");
 		Shoot("Driver");
-		Wait(10);
-		Assert.Equal("death forward", Get<Animation>("Driver").playing);
+		WaitFor(() => Logged("animation: Driver plays death forward"), 10);
 		Assert.Same(Obj("Driver").transform.Find("Bip001"), Get<smoothlookAtCS>("BulletCamera").target);
+		Wait(10);
 		Assert.True(Shown("LevelCompleteGM"));
 	}
 
@@ -187,6 +187,9 @@ public class LevelTests
 		Shoot("Civilian1Head");
 		Wait(6);
 		Assert.False(Shown("LevelFailGM"));
+		Do(UI + "nextbtnclick", UI + "LevelFailDelayFun");
+		Wait(0.2f);
+		Assert.True(Shown("LevelFailGM") && !Shown("civiliankilled"));
 	}
 
 	[Fact]
@@ -223,7 +226,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Alerted_Level6_guards_attack_until_the_player_dies()
+	public void Alerted_Level6_guards_attack_until_shot_or_the_player_dies()
 	{
 		Start("Level6");
 		Wait(0.6f);
@@ -233,7 +236,11 @@ public class LevelTests
 		Assert.True(Get<EnemyAttack>("Soldier2").enabled && Get<EnemyAttack>("Soldier3").enabled);
 		Wait(1.1f);
 		Assert.True(UserInterface.healthOfPlayer < 100 && Logged("animation: Soldier2 plays ShotRifle1"));
-		Wait(5);
+		Shoot("Soldier2");
+		WaitFor(() => Logged("animation: Soldier2 plays Die"), 5);
+		int shots = Count("animation: Soldier2 plays ShotRifle1");
+		Wait(15);
+		Assert.Equal(shots, Count("animation: Soldier2 plays ShotRifle1"));
 		Assert.True(Shown("LevelFailGM") && Shown("blood"));
 	}
 
