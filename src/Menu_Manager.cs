@@ -932,6 +932,7 @@ public class Menu_Manager : MonoBehaviour
 				msg_GO.SetActive (true);
 				bG_Image.gameObject.GetComponent<Image> ().fillAmount = 0;
 				lvls_Detail.SetActive (false);
+				StopAllCoroutines ();
 				StartCoroutine (startwriting ());
 				mission_txt_Image.gameObject.SetActive (false);
 				title_txt_Image.gameObject.SetActive (true);
@@ -967,6 +968,7 @@ public class Menu_Manager : MonoBehaviour
 				panel_Go.SetActive (false);
 				bG_Image.gameObject.GetComponent<Image> ().fillAmount = 0;
 				lvls_Detail.SetActive (false);
+				StopAllCoroutines ();
 				StartCoroutine (startwriting ());
 				home_Btn_Sel.gameObject.SetActive (true);
 				store_Btn_Sel.gameObject.SetActive (false);
@@ -1386,8 +1388,7 @@ public class Menu_Manager : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Moves to the previous mission (index - 1). Because the check is on index 1, index can reach
-	/// 0. Index 0 matches no branch below, so the visible card stays as it was.
+	/// Moves to the previous mission (index - 1), stopping at mission 1.
 	/// </summary>
 	public void OnSwipeRight()
 	{
@@ -1399,7 +1400,7 @@ public class Menu_Manager : MonoBehaviour
 		UserInterface.level6complete = false;
 		mMessageIndex = 1;
 		print("level_Index" + level_Index);
-		if (level_Index >= 1)
+		if (level_Index > 1)
 		{
 			AudioSource.PlayClipAtPoint (swipeSound, Camera.main.transform.position  ,PlayerPrefs.GetFloat("sound"));
 			level_Index -= 1;

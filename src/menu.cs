@@ -1645,16 +1645,19 @@ public class menu : MonoBehaviour
 		Application.Quit ();
 	}
 	/// <summary>
-	/// Closes the dialog without resetting quitDialog, so the next ExitBtnClick toggles it to false
-	/// and keeps the dialog hidden.
+	/// Closes the dialog as the closing branch of ExitBtnClick does, so the next ExitBtnClick opens
+	/// it again.
 	/// </summary>
 	public void nobtnclick()
 	{
 		
 		AudioSource.PlayClipAtPoint(click,cam.transform.position,PlayerPrefs.GetFloat("sound"));
+		quitDialog = false;
 		quitGO.SetActive (false);
 		menuButtonGm.SetActive (true);
 		title.SetActive (true);
+		cash.SetActive (true);
+		shopbtn.SetActive (true);
 	}
 	public void morebtnclick()
 	{

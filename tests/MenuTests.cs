@@ -130,7 +130,9 @@ public class MenuTests
 		Do(Canvas + "ExitBtnClick");
 		Assert.True(Shown("quitGO"));
 		Do(Canvas + "nobtnclick");
-		Assert.True(!Shown("quitGO") && Shown("title"));
+		Assert.True(!Shown("quitGO") && Shown("title") && Shown("cash") && Shown("shopbtn"));
+		Do("key escape");
+		Assert.True(Shown("quitGO"));
 		Do(Canvas + "yesbtnclick");
 		Assert.True(Engine.quit);
 	}

@@ -110,7 +110,7 @@ public class MenuTwoTests
 		Assert.True(Shown("lvl_2_Detail") && !Shown("lvl_1_Detail") && Shown("dot2") && Shown("lockM2") && !Shown("startM2"));
 		Assert.Equal("Complete previous mission to play this.", Text("unLockMsg"));
 		Assert.True(Get<Image>("lvl_3_Detail").color.a < 0.5f);
-		Do("drag 600 300 900 300 0.1");
+		Do("drag 600 300 900 300 0.1", "drag 600 300 900 300 0.1");
 		Assert.Equal(1, Menu_Manager.level_Index);
 		Assert.True(Shown("lvl_1_Detail"));
 		Do(Canvas + "load_Level 1");
@@ -152,6 +152,9 @@ public class MenuTwoTests
 		Wait(0.6f);
 		Do("key escape");
 		Assert.True(Menu_Manager.home_ScreenBool && !Shown("guns_Model_All") && !Shown("panel_Go"));
+		Wait(12);
+		string typed = Text("AllText");
+		Assert.Contains(Field<string[]>(Get<Menu_Manager>("Canvas"), "message"), m => typed.Length > 5 && m.StartsWith(typed));
 		Do("key escape");
 		Assert.True(Shown("quit_GO"));
 		Do("key escape");
