@@ -14,7 +14,7 @@ public static class Commands
 	public const string Help = @"commands:
   wait SECONDS                        run the game for that long
   call OBJECT COMPONENT.METHOD [ARG]  what a button or an event of the scene does (ARG: a number, a word, or an object)
-  click OBJECT                        press the UI button on OBJECT
+  click OBJECT                        press the UI button on OBJECT, if it is shown
   key NAME                            press a key for one frame (escape)
   aim OBJECT                          turn the player's gun camera toward OBJECT
   mouse X Y                           click the mouse at X,Y
@@ -37,7 +37,12 @@ public static class Commands
 			{
 				case "wait": Wait(F(a[1])); break;
 				case "call": Call(Find(a[1]), a[2], a.Length > 3 ? a[3] : null); Frame(); break;
-				case "click": Find(a[1]).GetComponent<Button>().onClick.Invoke(); Frame(); break;
+				case "click":
+					var button = Find(a[1]).GetComponent<Button>();
+					if (!button.isActiveAndEnabled) throw new ArgumentException(a[1] + " is hidden, and a hidden button can't be pressed");
+					button.onClick.Invoke();
+					Frame();
+					break;
 				case "key":
 					var k = Input.Key(a[1]);
 					Frame(() => Input.keysDown.Add(k));

@@ -39,21 +39,21 @@ public static class Scenes
 
 	static void Menu()
 	{
-		Obj("BG").Sound("title music");
-		Obj("BG3").Sound("map music");
+		var music = Obj("BG");
+		music.Sound("title music");
+		var mapMusic = Obj("BG3");
+		mapMusic.Sound("map music");
 		var map = Obj("MapCamera", null, 0, 60, -40);
 		map.Add<Camera>();
 		var fly = map.Add<iMove>(m => { m.onStart = false; m.speed = 40; });
-		map.Add<SmoothCameraFollow>(f => f.enabled = false);
+		map.Add<SmoothCameraFollow>();
 		float[] xs = { -30, -10, 10, 30, 50 };
 		for (int i = 0; i < 5; i++) Obj("SoldierTarget" + (i + 1), null, xs[i], 0, 40);
 		var m = Obj("Canvas").Add<menu>();
-		m.cam = Obj("MenuCamera");
-		m.cam.Sound("music");
+		m.cam = music;
 		m.cam2 = Obj("SoundCamera");
 		m.cam2.Sound("sound");
-		m.cam3 = Obj("MapMusicCamera");
-		m.cam3.Sound("map music");
+		m.cam3 = mapMusic;
 		m.firstCamera = map;
 		m.obj1 = fly;
 		for (int i = 1; i <= 6; i++)
@@ -260,32 +260,32 @@ public static class Scenes
 			s.gamePlay = gamePlay;
 			s.player = p.player;
 			for (int i = 0; i < 6; i++) Wire(s, "gun" + (i + 1), p.guns[i].gameObject);
-			s.message = "A convoy crosses the bridge. Its guard walks ahead of it: take him down, and keep the convoy safe.";
+			s.message = "A convoy crosses the bridge. Its guard waits ahead of it: take him down, and keep the convoy safe.";
 			s.letterPause = 0.05f;
 		});
-		var soldier = Person("Soldier", 0, 45, "Bip001", "Walk");
-		soldier.Mover<iMove>(Path("SoldierPath", 0, 0, 45, 0, 0, 47), 0.2f, 0, 0);
-		soldier.Add<Hit_Body>(h => h.obj1 = ui);
+		// The target stands at his post: Hit_Body works on a hit's root, so he is not put under GamePlay.
+		Person("Soldier", 0, 45, "Bip001", "Idle1").Add<Hit_Body>(h => h.obj1 = ui);
+		Civilian("Civilian1", "MaleCivilian", ui, Path("Civilian1Path", -6, 0, 45, -6, 0, 25, -6, 0, 5), CivilianClips);
 
 		var convoyPath = Path("ConvoyPath", 80, 0, 60);
-		var hummer = Obj("hummer", null, -10, 0, 60);
+		var hummer = Obj("hummer", gamePlay, -10, 0, 60);
 		hummer.Mover<hoMove>(convoyPath, 4).moveToPath = true;
 		Obj("Eng", hummer, -10, 1, 60).Box(2, 2, 2);
-		for (int i = 1; i <= 4; i++) Obj("audi" + i, null, -10 - 6 * i, 0, 60).Mover<hoMove>(convoyPath, 4).moveToPath = true;
+		for (int i = 1; i <= 4; i++) Obj("audi" + i, gamePlay, -10 - 6 * i, 0, 60).Mover<hoMove>(convoyPath, 4).moveToPath = true;
 		ui.Hummer = hummer;
-		Obj("Rocket").Add<RocketLauncher>(r => r.enabled = false);
-		Obj("extra", null, 0, 10, 20).Add<SmoothFollowCSharp>().gameObject.Add<Camera>();
-		Obj("Ambush").Add<AttackOnCar>(a =>
+		Obj("Rocket", gamePlay).Add<RocketLauncher>(r => r.enabled = false);
+		Obj("extra", gamePlay, 0, 10, 20).Add<SmoothFollowCSharp>().gameObject.Add<Camera>();
+		Obj("Ambush", gamePlay).Add<AttackOnCar>(a =>
 		{
 			for (int i = 1; i <= 3; i++)
 			{
 				float x = 6 * (i - 1);
-				Obj("E" + i, null, x, 1, 70);
-				var enemy = Obj("Enemy" + i, null, x, 1, 70, active: false);
+				Obj("E" + i, gamePlay, x, 1, 70);
+				var enemy = Obj("Enemy" + i, gamePlay, x, 1, 70, active: false);
 				enemy.Clips("ShotRifle1");
 				Wire(a, $"enemy{i}", enemy);
-				Wire(a, $"enemy{i}point", Obj($"Enemy{i}Aim", null, x, 1, 50, active: false));
-				if (i > 1) Wire(a, $"enem{i}GO", Obj($"Enemy{i}Gun", null, x, 1, 70, active: false));
+				Wire(a, $"enemy{i}point", Obj($"Enemy{i}Aim", gamePlay, x, 1, 50, active: false));
+				if (i > 1) Wire(a, $"enem{i}GO", Obj($"Enemy{i}Gun", gamePlay, x, 1, 70, active: false));
 			}
 		});
 	}
@@ -294,7 +294,7 @@ public static class Scenes
 	{
 		var p = Level<AP_BulletFollowPreset>();
 		var ui = p.ui;
-		var soldier = Person("Soldier1", 0, 45, "Bip001", "Walk", "maleDeath01");
+		var soldier = Person("Soldier1", 0, 45, "Bip001", "Walk", "maleDeath01", "Die");
 		soldier.Mover<iMove>(Path("Soldier1Path", 0, 0, 45, 10, 0, 45, 20, 0, 45), 1, 20, 20);
 		soldier.Add<Hit_Body>(h => h.obj1 = ui);
 		foreach (var (name, x) in new[] { ("Soldier2", -8f), ("Soldier3", 8f) })

@@ -22,6 +22,7 @@ public class LevelScriptTests
 		}
 		Wait(8);
 		Assert.True(Shown("LevelCompleteGM"));
+		Start("Level2");
 		Shoot("Bumper");
 		WaitFor(BulletGone, 10);
 		Assert.Equal(2f, Get<hoMove>("car3").speed);
@@ -33,6 +34,7 @@ public class LevelScriptTests
 	public void Convoy_ambush_stops_the_convoy_then_the_enemy_fails_the_level()
 	{
 		Start("Level5");
+		Wait(0.1f);
 		int n = Get<AttackOnCar>("Ambush").intelligence;
 		Assert.True(Shown("Enemy" + n) && Enumerable.Range(1, 3).Count(i => Shown("Enemy" + i)) == 1);
 		Assert.True(Shown("Player"));
@@ -105,6 +107,7 @@ public class LevelScriptTests
 		Wait(message.Length * 0.07f);
 		Assert.Equal(message, Text("AllText"));
 		Assert.True(Shown("playBtn") && Logged("sound: soundController plays"));
+		Assert.Equal(-10f, Obj("hummer").transform.position.x);
 		Do("call Briefing startmangaerlevelfive.GamePlayActive");
 		Assert.True(Shown("GamePlay") && Shown("Player") && Shown("pause") && !Shown("panel"));
 		Assert.False(Get<Gun>("AssaultRifle10").enabled || Shown("canvas2"));

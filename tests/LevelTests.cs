@@ -45,8 +45,9 @@ public class LevelTests
 	public void Pause_stops_time_and_resume_brings_player_and_gun_back()
 	{
 		Start("Level1");
-		Do("click PauseButton");
+		Do("click PauseButton", "click Fire");
 		Assert.Equal(0f, Time.timeScale);
+		Assert.Null(GameObject.FindWithTag("Bullet"));
 		Assert.True(UserInterface.pauseBool && Shown("pauseGM") && !Shown("HUD"));
 		Assert.True(Logged("sound: BG paused") && Logged("ads: show banner") && Logged("ads: show heyzap interstitial"));
 		Get<Gun>("AssaultRifle04").enabled = false;
@@ -162,6 +163,11 @@ public class LevelTests
 		Assert.Equal(5000, Int("totalcash"));
 		Assert.Equal("5000", Text("textShow"));
 		Assert.False(Shown("LevelFailGM"));
+		Start("Level6");
+		Shoot("Soldier1Head");
+		WaitFor(() => UserInterface.score == 1000, 10);
+		Assert.Equal("Die", Get<Animation>("Soldier1").playing);
+		Assert.Empty(Engine.errors);
 	}
 
 	[Fact]

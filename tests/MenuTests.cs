@@ -47,8 +47,8 @@ public class MenuTests
 			PlayerPrefs.SetInt("Level3Lock", 1);
 		});
 		Wait(1);
-		Assert.Equal(0.5f, Get<AudioSource>("MenuCamera").volume);
-		Assert.Equal(0.5f, Get<AudioSource>("MapMusicCamera").volume);
+		Assert.Equal(0.5f, Get<AudioSource>("BG").volume);
+		Assert.Equal(0.5f, Get<AudioSource>("BG3").volume);
 		Assert.Equal(0f, Get<AudioSource>("SoundCamera").volume);
 		Assert.Equal(0.5f, Fill("musicBar"));
 		Assert.True(Shown("musicon") && !Shown("musicoff") && Shown("soundoff") && !Shown("soundon"));
@@ -86,13 +86,13 @@ public class MenuTests
 		Assert.True(Shown("settingGO") && !Shown("title"));
 		Do(Canvas + "MusicIncrease musicBar", Canvas + "MusicIncrease musicBar", Canvas + "MusicDecrease musicBar");
 		Assert.Equal(0.071f, PlayerPrefs.GetFloat("music"), 3);
-		Assert.Equal(0.071f, Get<AudioSource>("MenuCamera").volume, 3);
+		Assert.Equal(0.071f, Get<AudioSource>("BG").volume, 3);
 		Assert.True(Shown("musicon"));
 		Do(Canvas + "music_on_btn_click musicBar");
 		Assert.Equal(0f, PlayerPrefs.GetFloat("music"));
 		Assert.True(Shown("musicoff") && !Shown("musicon"));
 		Do(Canvas + "music_off_btn_click musicBar");
-		Assert.Equal(1f, Get<AudioSource>("MapMusicCamera").volume);
+		Assert.Equal(1f, Get<AudioSource>("BG3").volume);
 		Do(Canvas + "sound_off_btn_click soundBar");
 		Assert.Equal(1f, Get<AudioSource>("SoundCamera").volume);
 		Assert.True(Shown("soundon"));
