@@ -136,7 +136,7 @@ public static class Commands
 		}
 	}
 
-	/// <summary>Fingers given as start and end pairs; the first frame begins with the first step's movement.</summary>
+	/// <summary>Fingers given as start and end pairs; as in Unity, a touch begins with no movement.</summary>
 	static void Fingers(float seconds, params Vector2[] ends)
 	{
 		int n = Math.Max(2, (int)Math.Round(seconds / Engine.Step) + 1);
@@ -149,7 +149,7 @@ public static class Commands
 				Input.touches.Add(new Touch
 				{
 					position = ends[k] + step * i,
-					deltaPosition = step,
+					deltaPosition = i == 0 ? default : step,
 					phase = i == 0 ? TouchPhase.Began : i == n - 1 ? TouchPhase.Ended : TouchPhase.Moved
 				});
 			}

@@ -24,7 +24,7 @@ public class CombineChildren : MonoBehaviour {
                
 
 			MeshFilter filter = (MeshFilter)filters[i];
-			Renderer curRenderer = filters[i].renderer;
+			Renderer curRenderer = filters[i].GetComponent<Renderer>();
 			MeshCombineUtility.MeshInstance instance = new MeshCombineUtility.MeshInstance ();
 			instance.mesh = filter.sharedMesh;
             
@@ -77,8 +77,8 @@ public class CombineChildren : MonoBehaviour {
 			
 				MeshFilter meshFilter = (MeshFilter)GetComponent(typeof(MeshFilter));
 				meshFilter.mesh = MeshCombineUtility.Combine(instances, generateTriangleStrips);
-				renderer.material = (Material)de.Key;
-				renderer.enabled = true;
+				GetComponent<Renderer>().material = (Material)de.Key;
+				GetComponent<Renderer>().enabled = true;
 			}
 			// We have multiple materials to take care of, build one mesh / gameobject for each material
 			// and parent it to this object
@@ -95,7 +95,7 @@ public class CombineChildren : MonoBehaviour {
                 
 				go.AddComponent(typeof(MeshFilter));
 				go.AddComponent("MeshRenderer");
-				go.renderer.material = (Material)de.Key;
+				go.GetComponent<Renderer>().material = (Material)de.Key;
 				MeshFilter meshFilter = (MeshFilter)go.GetComponent(typeof(MeshFilter));
 				meshFilter.mesh = MeshCombineUtility.Combine(instances, generateTriangleStrips);
 			}

@@ -60,31 +60,31 @@ public class Hit_Body : AS_BulletHiter {
 			if(Application.loadedLevelName.ToString().Equals("Level1"))
 			{
 			anim.CrossFade("Die");
-			gameObject.transform.root.animation["Die"].speed = .8f;
+			gameObject.transform.root.GetComponent<Animation>()["Die"].speed = .8f;
 			}
 			
 			if(Application.loadedLevelName.ToString().Equals("Level2"))
 			{
 			anim.CrossFade("death forward");
-			gameObject.transform.root.animation["death forward"].speed = .8f;
+			gameObject.transform.root.GetComponent<Animation>()["death forward"].speed = .8f;
 			}
 			
 			if(Application.loadedLevelName.ToString().Equals("Level3"))
 			{
 			anim.CrossFade("death backward");
-			gameObject.transform.root.animation["death backward"].speed = .8f;
+			gameObject.transform.root.GetComponent<Animation>()["death backward"].speed = .8f;
 			}
 			
 			if(Application.loadedLevelName.ToString().Equals("Level4"))
 			{
 			anim.CrossFade("death backward");
-			gameObject.transform.root.animation["death backward"].speed = .8f;
+			gameObject.transform.root.GetComponent<Animation>()["death backward"].speed = .8f;
 			}
 			
 			if(Application.loadedLevelName.ToString().Equals("Level6"))
 			{
 			anim.CrossFade("Die");
-			gameObject.transform.root.animation["Die"].speed = .8f;
+			gameObject.transform.root.GetComponent<Animation>()["Die"].speed = .8f;
 			}
 			
 				
@@ -138,7 +138,7 @@ public class Hit_Body : AS_BulletHiter {
 			anim = gameObject.transform.root.GetComponent<Animation>();
 			anim.CrossFade("Die");
 			Gun.totalkillenemy++;
-			gameObject.transform.root.animation["Die"].speed = .4f;
+			gameObject.transform.root.GetComponent<Animation>()["Die"].speed = .4f;
 			
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
@@ -163,7 +163,7 @@ public class Hit_Body : AS_BulletHiter {
 			isEnemyDead=true;
 			anim.CrossFade("death forward");
 			Gun.totalkillenemy++;
-			gameObject.transform.root.animation["death forward"].speed = .9f;
+			gameObject.transform.root.GetComponent<Animation>()["death forward"].speed = .9f;
 		
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
@@ -188,7 +188,7 @@ public class Hit_Body : AS_BulletHiter {
 			anim = gameObject.transform.root.GetComponent<Animation>();
 			isEnemyDead=true;
 			anim.CrossFade("death backward");
-			gameObject.transform.root.animation["death backward"].speed = .8f;
+			gameObject.transform.root.GetComponent<Animation>()["death backward"].speed = .8f;
 			Gun.totalkillenemy++;
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
@@ -212,7 +212,7 @@ public class Hit_Body : AS_BulletHiter {
 			anim = gameObject.transform.root.GetComponent<Animation>();
 			isEnemyDead=true;
 			anim.CrossFade("death backward");
-			gameObject.transform.root.animation["death backward"].speed = .8f;
+			gameObject.transform.root.GetComponent<Animation>()["death backward"].speed = .8f;
 			Gun.totalkillenemy++;
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
@@ -261,15 +261,15 @@ public class Hit_Body : AS_BulletHiter {
 			
 			// Whichever of the two clips the model has is played; "maleDeath01" also sets the
 			// score to 4000.
-			if(gameObject.transform.root.animation["Die"])
+			if(gameObject.transform.root.GetComponent<Animation>()["Die"])
 			{
 				anim.CrossFade("Die");
-				gameObject.transform.root.animation["Die"].speed = .4f;
+				gameObject.transform.root.GetComponent<Animation>()["Die"].speed = .4f;
 			}
-			if(gameObject.transform.root.animation["maleDeath01"])
+			if(gameObject.transform.root.GetComponent<Animation>()["maleDeath01"])
 			{
 			anim.CrossFade("maleDeath01");
-			gameObject.transform.root.animation["maleDeath01"].speed = .6f;
+			gameObject.transform.root.GetComponent<Animation>()["maleDeath01"].speed = .6f;
 			UserInterface.score=4000;
 			}
 			

@@ -174,8 +174,8 @@ public class Menu_Manager : MonoBehaviour
 			PlayerPrefs.SetFloat ("sound", 0.5f);
 			PlayerPrefs.SetFloat ("oncesound", 0.5f);
 		}
-		camMusicAudio.audio.volume = PlayerPrefs.GetFloat ("music");
-		camSoundAudio.audio.volume = PlayerPrefs.GetFloat ("sound");
+		camMusicAudio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
+		camSoundAudio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("sound");
 		// musicManager and soundManager are true when the channel is muted (volume 0). The toggle
 		// buttons flip them before applying the change.
 		if (PlayerPrefs.GetFloat ("music") == 0) {
@@ -188,12 +188,12 @@ public class Menu_Manager : MonoBehaviour
 		} else {
 			soundManager = false;
 		}
-		if (camSoundAudio.audio.volume ==0) {
+		if (camSoundAudio.GetComponent<AudioSource>().volume ==0) {
 			soundImage.GetComponent<Image>().sprite = soundOFfSprite;
 		} else {
 			soundImage.GetComponent<Image>().sprite =soundOnSprite;
 		}
-		if(camMusicAudio.audio.volume==0) {
+		if(camMusicAudio.GetComponent<AudioSource>().volume==0) {
 			musicImage.GetComponent<Image>().sprite =musicOffSprite;
 		} else {
 			musicImage.GetComponent<Image>().sprite =musicOnSprite;
@@ -477,7 +477,7 @@ public class Menu_Manager : MonoBehaviour
 		}
 		// Applies the saved value to the live music source so the change takes effect without
 		// reloading.
-		camMusicAudio.audio.volume = PlayerPrefs.GetFloat ("music");
+		camMusicAudio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
 					
 	}
 	/// <summary>

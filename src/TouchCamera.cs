@@ -32,7 +32,7 @@ public class TouchCamera : MonoBehaviour
                 Vector2 newTouchPosition = Input.GetTouch(0).position;
                 // Screen pixels become world units via orthographicSize/pixelHeight*2; with size 5
                 // at 1000 px, a 100 px drag moves 1 unit.
-                transform.position += transform.TransformDirection((Vector3)((oldTouchPositions[0] - newTouchPosition) * camera.orthographicSize / camera.pixelHeight * 2f));
+                transform.position += transform.TransformDirection((Vector3)((oldTouchPositions[0] - newTouchPosition) * GetComponent<Camera>().orthographicSize / GetComponent<Camera>().pixelHeight * 2f));
 
                 oldTouchPositions[0] = newTouchPosition;
             }
@@ -48,7 +48,7 @@ public class TouchCamera : MonoBehaviour
             }
             else
             {
-                Vector2 screen = new Vector2(camera.pixelWidth, camera.pixelHeight);
+                Vector2 screen = new Vector2(GetComponent<Camera>().pixelWidth, GetComponent<Camera>().pixelHeight);
 
                 Vector2[] newTouchPositions = {
                  Input.GetTouch(0).position,
@@ -59,15 +59,15 @@ public class TouchCamera : MonoBehaviour
 
                 // Zooming and rotating happen about the midpoint of the fingers: the old midpoint
                 // is added back, the view changes, then the new midpoint is removed.
-                transform.position += transform.TransformDirection((Vector3)((oldTouchPositions[0] + oldTouchPositions[1] - screen) * camera.orthographicSize / screen.y));
+                transform.position += transform.TransformDirection((Vector3)((oldTouchPositions[0] + oldTouchPositions[1] - screen) * GetComponent<Camera>().orthographicSize / screen.y));
                 // Sine of the angle between the old and new finger vectors comes from the cross
                 // product over both lengths, clamped to avoid NaN from Asin, and is then converted
                 // from radians to degrees.
                 transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1f, 1f)) / 0.0174532925f));
                 // Spreading the fingers shrinks orthographicSize, zooming in; a zero finger
                 // distance would divide by zero.
-                camera.orthographicSize *= oldTouchDistance / newTouchDistance;
-                transform.position -= transform.TransformDirection((newTouchPositions[0] + newTouchPositions[1] - screen) * camera.orthographicSize / screen.y);
+                GetComponent<Camera>().orthographicSize *= oldTouchDistance / newTouchDistance;
+                transform.position -= transform.TransformDirection((newTouchPositions[0] + newTouchPositions[1] - screen) * GetComponent<Camera>().orthographicSize / screen.y);
 
                 oldTouchPositions[0] = newTouchPositions[0];
                 oldTouchPositions[1] = newTouchPositions[1];

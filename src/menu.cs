@@ -1333,23 +1333,23 @@ public class menu : MonoBehaviour
 	{
 		
 		
-		cam.audio.volume = PlayerPrefs.GetFloat ("music");
-		cam3.audio.volume = PlayerPrefs.GetFloat ("music");
+		cam.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
+		cam3.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
 		musicBar.fillAmount = PlayerPrefs.GetFloat ("music");
-		cam2.audio.volume = PlayerPrefs.GetFloat ("sound");
+		cam2.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("sound");
 		soundBar.fillAmount = PlayerPrefs.GetFloat ("sound");
 		
 		// Keeps the screen awake while in the menu.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
-		if (cam.audio.volume == 0) {
+		if (cam.GetComponent<AudioSource>().volume == 0) {
 			musicon.SetActive (false);
 			musicoff.SetActive (true);
 		} else {
 			musicon.SetActive (true);
 			musicoff.SetActive (false);
 		}
-		if (cam2.audio.volume == 0) {
+		if (cam2.GetComponent<AudioSource>().volume == 0) {
 			soundon.SetActive (false);
 			soundoff.SetActive (true);
 		} else {
@@ -1426,10 +1426,10 @@ public class menu : MonoBehaviour
 		
 		// The saved value is applied to both music sources so they never drift apart.
 		PlayerPrefs.SetFloat ("music", bar.fillAmount);
-		cam.audio.volume = PlayerPrefs.GetFloat ("music");
-		cam3.audio.volume = PlayerPrefs.GetFloat ("music");
+		cam.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
+		cam3.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
 		
-		if (cam.audio.volume == 0) {
+		if (cam.GetComponent<AudioSource>().volume == 0) {
 			musicon.SetActive (false);
 			musicoff.SetActive (true);
 		} else {
@@ -1448,11 +1448,11 @@ public class menu : MonoBehaviour
 		AudioSource.PlayClipAtPoint (click, cam.transform.position,PlayerPrefs.GetFloat("sound"));  
 		
 		bar.fillAmount = 0.0f;
-		cam.audio.volume = 0.0f;
-		cam3.audio.volume = 0.0f;
+		cam.GetComponent<AudioSource>().volume = 0.0f;
+		cam3.GetComponent<AudioSource>().volume = 0.0f;
 		PlayerPrefs.SetFloat ("music", bar.fillAmount);
-		cam.audio.volume = PlayerPrefs.GetFloat ("music");
-		cam3.audio.volume = PlayerPrefs.GetFloat ("music");
+		cam.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
+		cam3.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
 		
 		
 		if (PlayerPrefs.GetFloat ("music") == 0) {
@@ -1469,11 +1469,11 @@ public class menu : MonoBehaviour
 		AudioSource.PlayClipAtPoint (click, cam.transform.position,PlayerPrefs.GetFloat("sound"));      
 		
 		bar.fillAmount = 1.0f;
-		cam.audio.volume = 1.0f;
-		cam3.audio.volume = 1.0f;
+		cam.GetComponent<AudioSource>().volume = 1.0f;
+		cam3.GetComponent<AudioSource>().volume = 1.0f;
 		PlayerPrefs.SetFloat ("music", bar.fillAmount);
-		cam.audio.volume = PlayerPrefs.GetFloat ("music");
-		cam3.audio.volume = PlayerPrefs.GetFloat ("music");
+		cam.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
+		cam3.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
 		
 		if (PlayerPrefs.GetFloat ("music") == 1) {
 			musicon.SetActive (true);
@@ -1497,8 +1497,8 @@ public class menu : MonoBehaviour
 			bar.fillAmount = bar.fillAmount - .071f;
 		}
 		PlayerPrefs.SetFloat ("music", bar.fillAmount);
-		cam.audio.volume = PlayerPrefs.GetFloat ("music");
-		cam3.audio.volume = PlayerPrefs.GetFloat ("music");
+		cam.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
+		cam3.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
 		
 	}
 	
@@ -1527,10 +1527,10 @@ public class menu : MonoBehaviour
 		AudioSource.PlayClipAtPoint (click, cam.transform.position,PlayerPrefs.GetFloat("sound"));      
 		
 		bar.fillAmount = 1.0f;
-		cam2.audio.volume = 1.0f;
+		cam2.GetComponent<AudioSource>().volume = 1.0f;
 		
 		PlayerPrefs.SetFloat ("sound", bar.fillAmount);
-		cam2.audio.volume = PlayerPrefs.GetFloat ("sound");
+		cam2.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("sound");
 		
 		
 		

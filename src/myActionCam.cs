@@ -81,7 +81,7 @@ public class myActionCam : MonoBehaviour
 
 
 		if(Gun.isBullet1){
-		animation["actionCamAnim"].speed = 30f / (distance);
+		GetComponent<Animation>()["actionCamAnim"].speed = 30f / (distance);
 		}
 		if((distance<=4)&&(once==false)){
 

@@ -80,7 +80,7 @@ public class zoomcontroller : MonoBehaviour {
 		 for (int i = 0; i <Input.touchCount; ++i) {
             if(Input.touchCount>0)
             {
-            	if (Input.GetTouch(i).phase == TouchPhase.Began) {
+            	if (Input.GetTouch(i).phase == TouchPhase.Moved) {
             		if (Input.GetTouch(i).position.x >= AreaTouch.xMin) {
             			if (Input.GetTouch(i).position.x <= AreaTouch.xMax) {
             				if (Screen.height - Input.GetTouch(i).position.y >= AreaTouch.yMin) {

@@ -16,7 +16,7 @@ public class AS_ActionCamera : MonoBehaviour
 	{
 		InAction = true;
 		actionEnd = Time.unscaledTime + duration;
-		if (camera) camera.enabled = true;
+		if (GetComponent<Camera>()) GetComponent<Camera>().enabled = true;
 	}
 	public void Slowmotion(float scale, float duration) { if (slowScale < 0) SlowmotionNow(scale, duration); }
 	public void SlowmotionNow(float scale, float duration)
@@ -29,7 +29,7 @@ public class AS_ActionCamera : MonoBehaviour
 	{
 		ObjectLookAt = ObjectFollowing = null;
 		InAction = HitTarget = Follow = false;
-		if (camera) camera.enabled = false;
+		if (GetComponent<Camera>()) GetComponent<Camera>().enabled = false;
 	}
 
 	void LateUpdate()

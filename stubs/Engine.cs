@@ -88,8 +88,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
 			transform.Subtree().Where(t => includeInactive || t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.GetComponents<T>()).ToArray();
-		public AudioSource audio => GetComponent<AudioSource>();
-		public Renderer renderer => GetComponent<Renderer>();
 	}
 
 	public class Component : Object
@@ -112,10 +110,6 @@ namespace UnityEngine
 				if (t.gameObject.activeInHierarchy && t.GetComponent<T>() is T c) return c;
 			return default;
 		}
-		public AudioSource audio => GetComponent<AudioSource>();
-		public Animation animation => GetComponent<Animation>();
-		public Renderer renderer => GetComponent<Renderer>();
-		public Camera camera => GetComponent<Camera>();
 	}
 
 	public class Behaviour : Component

@@ -76,13 +76,13 @@ public class LevelTests
 		var gun = Get<Gun>("AssaultRifle06");
 		Assert.True(Shown("AssaultRifle06") && !Shown("AssaultRifle04") && gun.enabled);
 		Assert.Same(gun, Get<zoomcontroller>("Zoom").zoom);
-		Do("touch 1000 600 1010 590 0.1");
+		Do("touch 1000 600 1010 590 0.04");
 		Assert.Equal(54f, Get<Camera>("FPSCamera").fieldOfView);
 		Assert.True(Gun.Zooming);
 		Assert.Equal("x2", GUI.drawn.Single().name);
-		Do("touch 1000 600 1010 590 0.1", "touch 1000 600 1010 590 0.1");
+		Do("touch 1000 600 1010 590 0.04", "touch 1000 600 1010 590 0.04");
 		Assert.Equal("x3", GUI.drawn.Single().name);
-		Do("touch 1010 590 1000 600 0.1");
+		Do("touch 1010 590 1000 600 0.04");
 		Assert.Equal(48f, Get<Camera>("FPSCamera").fieldOfView);
 	}
 
