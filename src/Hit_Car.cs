@@ -69,9 +69,7 @@ public class Hit_Car : AS_BulletHiter
 		
 			base.OnHit(hit,bullet);
 			
-			// Removes the first object found tagged "Bullet", which need not be the bullet that
-			// hit.
-			Destroy(GameObject.FindWithTag("Bullet"));
+			Destroy(bullet.gameObject);
 		
 	
 		

@@ -24,7 +24,7 @@ public class Hit_Head : AS_BulletHiter
 		
 		base.OnHit(hit,bullet);
 		
-		Destroy(GameObject.FindWithTag("Bullet"));
+		Destroy(bullet.gameObject);
 		
 		// Level3 allows head hits without failing.
 		if(!Application.loadedLevelName.ToString().Equals("Level3"))

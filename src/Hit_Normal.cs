@@ -17,7 +17,7 @@ public class Hit_Normal : AS_BulletHiter
 			attackoncar = true;
 			base.OnHit(hit,bullet);
 			
-			Destroy(GameObject.FindWithTag("Bullet"));
+			Destroy(bullet.gameObject);
 			
 		 
 			

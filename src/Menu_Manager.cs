@@ -288,7 +288,7 @@ public class Menu_Manager : MonoBehaviour
 			gun_Status_Buy.SetActive(false);
 			gun_Status_Select.SetActive(false);
 			panel_Go.SetActive(false);
-			unLockMsg.gameObject.SetActive(false);
+			unLockMsg.gameObject.SetActive(true);
 		}
 		print ("q");
 	}
@@ -429,6 +429,7 @@ public class Menu_Manager : MonoBehaviour
 				gun_Status_Select.SetActive(true);
 				GunHanddle.gunnumber = 5;
 				cash20.gameObject.SetActive(false);
+				AudioSource.PlayClipAtPoint(buysuccessful , Camera.main.transform.position, PlayerPrefs.GetFloat("sound"));
 				print ("Gun 1 purchased");
 			}  
 			else

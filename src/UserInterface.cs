@@ -240,9 +240,9 @@ public class UserInterface : MonoBehaviour
           
             if(!Application.loadedLevelName.ToString().Equals("Level6"))
             {
-                // All levels except Level6 cap at 1000. Level6 caps at 5000, which matches its
-                // 5000 score target.
-                if (counter < 1000)
+                // All levels except Level6 cap at the score added to the cash (2000 in Level4,
+                // 1000 elsewhere). Level6 caps at 5000, which matches its 5000 score target.
+                if (counter < score)
                 {
                     counter = counter + counterPlus;
                     textShow.text = counter.ToString();
@@ -588,7 +588,7 @@ public void iSoldierMethod()
             PlayerPrefs.SetInt("Level5Lock", 1);
             level4complete = true;
             counter = 0;
-            // The counter step matches the target. Level4 counts to a cap of 1000 in 20 frames of
+            // The counter step matches the target. Level4 counts to a cap of 2000 in 40 frames of
             // 50, and Level6 counts to a cap of 5000 in 50 frames of 100.
             counterPlus = 50;
             Menu_Manager.missionSelectionBool = false;

@@ -147,7 +147,7 @@ public class LevelTests
 		Wait(3);
 		Assert.True(Shown("LevelCompleteGM"));
 		Assert.Equal(1, Int("Level5Lock"));
-		Assert.Equal("1000", Text("textShow"));
+		Assert.Equal("2000", Text("textShow"));
 	}
 
 	[Fact]
