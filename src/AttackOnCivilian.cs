@@ -27,7 +27,7 @@ public class AttackOnCivilian : MonoBehaviour
       
         if (GameObject.Find("endPoint1")!=null)
         {
-            endPoint1 = GameObject.Find("endPoint1").transform.gameObject;
+            endPoint1 = GameObject.Find("endPoint1");
         }
         // TargetMaleCivilian must be assigned in the inspector; both the death animation and the
         // civilian object come from it.

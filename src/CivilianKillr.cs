@@ -75,7 +75,7 @@ public class CivilianKillr : MonoBehaviour {
             {
                 enemyGO1.GetComponent<iTween>().enabled = false;
             }
-            enemyGO1.transform.LookAt(TargetMaleCivilian.transform);
+            enemyGO1.transform.LookAt(TargetMaleCivilian);
 
         }
         if (enemyGO2 && enemyAttack2 && TargetMaleCivilian)
@@ -84,7 +84,7 @@ public class CivilianKillr : MonoBehaviour {
             {
                 enemyGO2.GetComponent<iTween>().enabled = false;
             }
-            enemyGO2.transform.LookAt(TargetMaleCivilian.transform);
+            enemyGO2.transform.LookAt(TargetMaleCivilian);
 
         }
     }
@@ -98,7 +98,7 @@ public class CivilianKillr : MonoBehaviour {
 
         }
 
-            if (GameObject.Find("TargetMaleCivilian") != null && GameObject.Find("enemyTransform1") != null && enemyAttack1 == false && Vector3.Distance(enemyTransform1.transform.position, TargetMaleCivilian.transform.position) < 5)
+            if (GameObject.Find("TargetMaleCivilian") != null && GameObject.Find("enemyTransform1") != null && enemyAttack1 == false && Vector3.Distance(enemyTransform1.position, TargetMaleCivilian.position) < 5)
             {
                 enemyAttack1 = true; AttackOnTarget();  
 

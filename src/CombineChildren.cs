@@ -23,7 +23,7 @@ public class CombineChildren : MonoBehaviour {
 		for (int i=0;i<filters.Length;i++) {
                
 
-			MeshFilter filter = (MeshFilter)filters[i];
+			MeshFilter filter = filters[i];
 			Renderer curRenderer = filters[i].GetComponent<Renderer>();
 			MeshCombineUtility.MeshInstance instance = new MeshCombineUtility.MeshInstance ();
 			instance.mesh = filter.sharedMesh;

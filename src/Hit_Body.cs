@@ -57,31 +57,31 @@ public class Hit_Body : AS_BulletHiter {
 			
 			// Each level uses its own death clip name; a level not listed gets no animation but is
 			// still scored.
-			if(Application.loadedLevelName.ToString().Equals("Level1"))
+			if(Application.loadedLevelName.Equals("Level1"))
 			{
 			anim.CrossFade("Die");
 			gameObject.transform.root.GetComponent<Animation>()["Die"].speed = .8f;
 			}
 			
-			if(Application.loadedLevelName.ToString().Equals("Level2"))
+			if(Application.loadedLevelName.Equals("Level2"))
 			{
 			anim.CrossFade("death forward");
 			gameObject.transform.root.GetComponent<Animation>()["death forward"].speed = .8f;
 			}
 			
-			if(Application.loadedLevelName.ToString().Equals("Level3"))
+			if(Application.loadedLevelName.Equals("Level3"))
 			{
 			anim.CrossFade("death backward");
 			gameObject.transform.root.GetComponent<Animation>()["death backward"].speed = .8f;
 			}
 			
-			if(Application.loadedLevelName.ToString().Equals("Level4"))
+			if(Application.loadedLevelName.Equals("Level4"))
 			{
 			anim.CrossFade("death backward");
 			gameObject.transform.root.GetComponent<Animation>()["death backward"].speed = .8f;
 			}
 			
-			if(Application.loadedLevelName.ToString().Equals("Level6"))
+			if(Application.loadedLevelName.Equals("Level6"))
 			{
 			anim.CrossFade("Die");
 			gameObject.transform.root.GetComponent<Animation>()["Die"].speed = .8f;
@@ -131,7 +131,7 @@ public class Hit_Body : AS_BulletHiter {
 				gameObject.GetComponent<iMove >().enabled = false;
 			}
 			
-			if( Application.loadedLevelName.ToString().Equals("Level1") && totalHit==1)
+			if( Application.loadedLevelName.Equals("Level1") && totalHit==1)
 			{
 			anim = gameObject.transform.root.GetComponent<Animation>();
 			isEnemyDead=true;
@@ -157,7 +157,7 @@ public class Hit_Body : AS_BulletHiter {
 				obj1.run();	
 			}
 			
-			if( Application.loadedLevelName.ToString().Equals("Level2") && totalHit==1)
+			if( Application.loadedLevelName.Equals("Level2") && totalHit==1)
 			{
 			anim = gameObject.transform.root.GetComponent<Animation>();
 			isEnemyDead=true;
@@ -172,7 +172,7 @@ public class Hit_Body : AS_BulletHiter {
 			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
 				
 				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
-					if(Application.loadedLevelName.ToString().Equals("Level2"))
+					if(Application.loadedLevelName.Equals("Level2"))
 					{ 
 					GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip001").transform;
 					}
@@ -183,7 +183,7 @@ public class Hit_Body : AS_BulletHiter {
 			
 			// Level3 and Level4 have no totalHit check, but isEnemyDead still stops them from
 			// repeating.
-			if( Application.loadedLevelName.ToString().Equals("Level3"))
+			if( Application.loadedLevelName.Equals("Level3"))
 			{
 			anim = gameObject.transform.root.GetComponent<Animation>();
 			isEnemyDead=true;
@@ -197,7 +197,7 @@ public class Hit_Body : AS_BulletHiter {
 			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
 				
 				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
-					if(Application.loadedLevelName.ToString().Equals("Level3"))
+					if(Application.loadedLevelName.Equals("Level3"))
 					{ 
 					GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip001").transform;
 					}
@@ -207,7 +207,7 @@ public class Hit_Body : AS_BulletHiter {
 			}
 			
 			
-			if( Application.loadedLevelName.ToString().Equals("Level4"))
+			if( Application.loadedLevelName.Equals("Level4"))
 			{
 			anim = gameObject.transform.root.GetComponent<Animation>();
 			isEnemyDead=true;
@@ -221,7 +221,7 @@ public class Hit_Body : AS_BulletHiter {
 			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
 				
 				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
-					if(Application.loadedLevelName.ToString().Equals("Level4"))
+					if(Application.loadedLevelName.Equals("Level4"))
 					{ 
 					GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip01").transform;
 					}
@@ -230,7 +230,7 @@ public class Hit_Body : AS_BulletHiter {
 				obj1.scorefun();
 			}
 			
-			if( Application.loadedLevelName.ToString().Equals("Level6"))
+			if( Application.loadedLevelName.Equals("Level6"))
 			{
 				// Level6 starts the run sequence only if it has not started already.
 				if(UserInterface.runanimbool==false)

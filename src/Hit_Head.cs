@@ -27,7 +27,7 @@ public class Hit_Head : AS_BulletHiter
 		Destroy(bullet.gameObject);
 		
 		// Level3 allows head hits without failing.
-		if(!Application.loadedLevelName.ToString().Equals("Level3"))
+		if(!Application.loadedLevelName.Equals("Level3"))
 		{
 		obj1.LevelFailDelayFuntwo();
 		}

@@ -308,7 +308,7 @@ public class Menu_Manager : MonoBehaviour
 	/// </summary>
 	public void buyBTnclick(string a){
 		purchase = PlayerPrefs.GetInt ("totalcash");
-		print ("a : " + a.ToString());
+		print ("a : " + a);
 		// A gun already unlocked (flag 1) is skipped silently, so repeated taps never charge
 		// twice.
 		if (a == "b" && PlayerPrefs.GetInt ("unlockgun1") == 0) {
@@ -347,7 +347,7 @@ public class Menu_Manager : MonoBehaviour
 				PlayerPrefs.SetInt("totalcash", purchase);
 				PlayerPrefs.SetInt ("unlockgun2",1);
 				AllText.text = purchase.ToString();
-				totalCAsh.text = purchase.ToString();;
+				totalCAsh.text = purchase.ToString();
 				gun_Status_Buy.SetActive(false);
 				gun_Status_Select.SetActive(true);
 				GunHanddle.gunnumber = 2;
@@ -371,7 +371,7 @@ public class Menu_Manager : MonoBehaviour
 				PlayerPrefs.SetInt("totalcash", purchase);
 				PlayerPrefs.SetInt ("unlockgun3",1);
 				AllText.text = purchase.ToString();
-				totalCAsh.text = purchase.ToString();;
+				totalCAsh.text = purchase.ToString();
 				gun_Status_Buy.SetActive(false);
 				gun_Status_Select.SetActive(true);
 				GunHanddle.gunnumber = 3;
@@ -398,7 +398,7 @@ public class Menu_Manager : MonoBehaviour
 				PlayerPrefs.SetInt("totalcash",purchase);
 				PlayerPrefs.SetInt ("unlockgun4",1);
 				AllText.text = purchase.ToString();
-				totalCAsh.text = purchase.ToString();;
+				totalCAsh.text = purchase.ToString();
 				gun_Status_Buy.SetActive(false);
 				gun_Status_Select.SetActive(true);
 				GunHanddle.gunnumber = 4;
@@ -424,7 +424,7 @@ public class Menu_Manager : MonoBehaviour
 				PlayerPrefs.SetInt("totalcash",purchase);
 				PlayerPrefs.SetInt ("unlockgun5",1);
 				AllText.text = purchase.ToString();
-				totalCAsh.text = purchase.ToString();;
+				totalCAsh.text = purchase.ToString();
 				gun_Status_Buy.SetActive(false);
 				gun_Status_Select.SetActive(true);
 				GunHanddle.gunnumber = 5;
@@ -1623,8 +1623,7 @@ public class Menu_Manager : MonoBehaviour
 			gun_SelectionBool = true;
 			// Gun 0 is always owned, so it shows Select. For guns 1..5, the Buy or Select state
 			// follows the saved unlock flag.
-			if (GunHanddle.gunnumber.ToString() == "0") {
-				GunHanddle.gunnumber = 0;
+			if (GunHanddle.gunnumber == 0) {
 				gun_Status_Buy.SetActive (false);
 				gun_Status_Select.SetActive (true);
 			}

@@ -175,18 +175,18 @@ public class UserInterface : MonoBehaviour
         // Sound volume is applied one second later instead of here. Any volume set on the "User
         // Interface" AudioSource before then stays in effect for that second.
         Invoke("SoundVolume", 1f); 
-        if (Application.loadedLevelName.ToString().Equals("Level1"))
+        if (Application.loadedLevelName.Equals("Level1"))
         {
             if (GameObject.Find("Soldier"))
             {
                 h1 = GameObject.Find("Soldier").transform.GetComponent<iMove>();
             }
         }
-        if (Application.loadedLevelName.ToString().Equals("Level2"))
+        if (Application.loadedLevelName.Equals("Level2"))
         {
             Invoke("sol1", 1f);
         }
-        if (Application.loadedLevelName.ToString().Equals("Level3"))
+        if (Application.loadedLevelName.Equals("Level3"))
         {
             Invoke("sol1", 1f);
         }
@@ -213,7 +213,7 @@ public class UserInterface : MonoBehaviour
         {
             maleCiviliansGO[j] = maleCivilianObj[j].GetComponent<iMove>().gameObject; 
         }
-        if (Application.loadedLevelName.ToString().Equals("Level6"))
+        if (Application.loadedLevelName.Equals("Level6"))
         {
      
         }
@@ -238,7 +238,7 @@ public class UserInterface : MonoBehaviour
         if(counterbool)
         {
           
-            if(!Application.loadedLevelName.ToString().Equals("Level6"))
+            if(!Application.loadedLevelName.Equals("Level6"))
             {
                 // All levels except Level6 cap at the score added to the cash (2000 in Level4,
                 // 1000 elsewhere). Level6 caps at 5000, which matches its 5000 score target.
@@ -248,7 +248,7 @@ public class UserInterface : MonoBehaviour
                     textShow.text = counter.ToString();
                 }
             }
-            if (Application.loadedLevelName.ToString().Equals("Level6"))
+            if (Application.loadedLevelName.Equals("Level6"))
             {
                 if (counter < 5000)
                 {
@@ -305,27 +305,27 @@ void LateUpdate()
         canvas.SetActive(false);
         Loading.SetActive(true);
         sound.PlayOneShot(clickSound);
-        if (Application.loadedLevelName.ToString().Equals("Level1"))
+        if (Application.loadedLevelName.Equals("Level1"))
         {
             Application.LoadLevel("Level2");
         }
-        if (Application.loadedLevelName.ToString().Equals("Level2"))
+        if (Application.loadedLevelName.Equals("Level2"))
         {
             Application.LoadLevel("Level3");
         }
-        if (Application.loadedLevelName.ToString().Equals("Level3"))
+        if (Application.loadedLevelName.Equals("Level3"))
         {
             Application.LoadLevel("Level4");
         }
-        if (Application.loadedLevelName.ToString().Equals("Level4"))
+        if (Application.loadedLevelName.Equals("Level4"))
         {
             Application.LoadLevel("Level5");
         }
-        if (Application.loadedLevelName.ToString().Equals("Level5"))
+        if (Application.loadedLevelName.Equals("Level5"))
         {
             Application.LoadLevel("Level6");
         }
-        if (Application.loadedLevelName.ToString().Equals("Level6"))
+        if (Application.loadedLevelName.Equals("Level6"))
         {
             Application.LoadLevel("Level7");
         }
@@ -466,27 +466,27 @@ void LateUpdate()
         levelCompBool = true;
         if (!levelFailBool || !pauseBool)
         {
-            if (Application.loadedLevelName.ToString().Equals("Level1"))
+            if (Application.loadedLevelName.Equals("Level1"))
             {
                 Invoke("LevelComFun", 1.0f);
             }
-            if (Application.loadedLevelName.ToString().Equals("Level2"))
+            if (Application.loadedLevelName.Equals("Level2"))
             {
                 Invoke("LevelComFun", 3.0f);
             }
-            if (Application.loadedLevelName.ToString().Equals("Level3"))
+            if (Application.loadedLevelName.Equals("Level3"))
             {
                 Invoke("LevelComFun", 2.0f);
             }
-            if (Application.loadedLevelName.ToString().Equals("Level4"))
+            if (Application.loadedLevelName.Equals("Level4"))
             {
                 Invoke("LevelComFun", 2.0f);
             }
-            if (Application.loadedLevelName.ToString().Equals("Level5"))
+            if (Application.loadedLevelName.Equals("Level5"))
             {
                 Invoke("LevelComFun", 2.0f);
             }
-            if (Application.loadedLevelName.ToString().Equals("Level6"))
+            if (Application.loadedLevelName.Equals("Level6"))
             {
                 Invoke("LevelComFun", 2.0f);
             }
@@ -550,7 +550,7 @@ public void iSoldierMethod()
     {
         score = score + 1000;
         print("score" + score);
-        if((Application.loadedLevelName.ToString().Equals("Level1"))&&score==1000)
+        if((Application.loadedLevelName.Equals("Level1"))&&score==1000)
         {
             // Level1 waits 3 s before starting the completion delay, so its screen appears about 4
             // s after the kill in total.
@@ -564,7 +564,7 @@ public void iSoldierMethod()
             counter = 0;
             counterPlus = 25;
         }
-        if ((Application.loadedLevelName.ToString().Equals("Level2")) && score == 1000)
+        if ((Application.loadedLevelName.Equals("Level2")) && score == 1000)
         {
             LevelComDelayFun();
             PlayerPrefs.SetInt("Level3Lock", 1);
@@ -573,7 +573,7 @@ public void iSoldierMethod()
             counterPlus = 25;
             Menu_Manager.missionSelectionBool = false;
         }
-        if ((Application.loadedLevelName.ToString().Equals("Level3")) && score == 1000)
+        if ((Application.loadedLevelName.Equals("Level3")) && score == 1000)
         {
             LevelComDelayFun();
             PlayerPrefs.SetInt("Level4Lock", 1);
@@ -582,7 +582,7 @@ public void iSoldierMethod()
             counterPlus = 25;
             Menu_Manager.missionSelectionBool = false;
         }
-        if ((Application.loadedLevelName.ToString().Equals("Level4")) && score == 2000)
+        if ((Application.loadedLevelName.Equals("Level4")) && score == 2000)
         {
             LevelComDelayFun();
             PlayerPrefs.SetInt("Level5Lock", 1);
@@ -593,7 +593,7 @@ public void iSoldierMethod()
             counterPlus = 50;
             Menu_Manager.missionSelectionBool = false;
         }
-        if ((Application.loadedLevelName.ToString().Equals("Level5")) && score == 1000)
+        if ((Application.loadedLevelName.Equals("Level5")) && score == 1000)
         {
             PlayerPrefs.SetInt("Level6Lock", 1);
             LevelComDelayFun();
@@ -602,7 +602,7 @@ public void iSoldierMethod()
             Menu_Manager.missionSelectionBool = false;
             level5complete = true;
         }
-        if ((Application.loadedLevelName.ToString().Equals("Level6")) && score == 5000)
+        if ((Application.loadedLevelName.Equals("Level6")) && score == 5000)
         {
             LevelComDelayFun();
             PlayerPrefs.SetInt("Level7Lock", 1);
@@ -730,7 +730,7 @@ public void iSoldierMethod()
     /// </summary>
     public void run()
     {
-        if (Application.loadedLevelName.ToString().Equals("Level1"))
+        if (Application.loadedLevelName.Equals("Level1"))
         {
             runanimbool = true;
              if (!GameObject.Find("Soldier").GetComponent<Hit_Body>().isEnemyDead)
@@ -770,7 +770,7 @@ public void iSoldierMethod()
           
             
         }
-        else if (Application.loadedLevelName.ToString().Equals("Level2"))
+        else if (Application.loadedLevelName.Equals("Level2"))
         {
             runanimbool = true;
             if (!GameObject.Find("Driver").GetComponent<Hit_Body>().isEnemyDead)
@@ -788,7 +788,7 @@ public void iSoldierMethod()
 
             }
         }
-        else if (Application.loadedLevelName.ToString().Equals("Level3"))
+        else if (Application.loadedLevelName.Equals("Level3"))
         {
             runanimbool = true;
             if (!GameObject.Find("Driver").GetComponent<Hit_Body>().isEnemyDead)
@@ -808,7 +808,7 @@ public void iSoldierMethod()
         }
 
 
-        else if (Application.loadedLevelName.ToString().Equals("Level4"))
+        else if (Application.loadedLevelName.Equals("Level4"))
         {
             runanimbool = true;
           
@@ -830,7 +830,7 @@ public void iSoldierMethod()
                 }
             }
         }
-        else if (Application.loadedLevelName.ToString().Equals("Level5"))
+        else if (Application.loadedLevelName.Equals("Level5"))
         {
             runanimbool = true;
          
@@ -852,7 +852,7 @@ public void iSoldierMethod()
                 }
             }
         }
-        else if (Application.loadedLevelName.ToString().Equals("Level6"))
+        else if (Application.loadedLevelName.Equals("Level6"))
         {
             runanimbool = true;
             if (maleCivilianObj != null)

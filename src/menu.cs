@@ -72,7 +72,7 @@ public class menu : MonoBehaviour
 				}
 				// Compares the whole string on every character, so closing the dialog part way
 				// leaves the text short and the play button hidden.
-				if(AllText.text == message.ToString())
+				if(AllText.text == message)
 			{
 				animationRun = false;
 				playbtn1.SetActive(true);
@@ -347,7 +347,7 @@ public class menu : MonoBehaviour
 		if (!gunselection && !levelSelection) 
 		{
 			secondcamera.SetActive (false);
-			obj1 = (iMove)firstCamera.GetComponent<iMove> ();
+			obj1 = firstCamera.GetComponent<iMove> ();
 			firstCamera.GetComponent<Camera>().fieldOfView = 65;
 			menuCamera.SetActive (true);
 			menuButtonGm.SetActive (true);
@@ -376,7 +376,7 @@ public class menu : MonoBehaviour
 		{
 			secondcamera.SetActive (true);
 		
-			obj1 = (iMove)firstCamera.GetComponent<iMove> ();
+			obj1 = firstCamera.GetComponent<iMove> ();
 			
 			
 			
@@ -393,7 +393,7 @@ public class menu : MonoBehaviour
 		else if(!gunselection || levelSelection)
 		{
 			firstCamera.SetActive (true);
-			obj1 = (iMove)firstCamera.GetComponent<iMove> ();
+			obj1 = firstCamera.GetComponent<iMove> ();
 			
 			firstCamera.GetComponent<Camera>().fieldOfView = 65;
 			menuCamera.SetActive (false);
@@ -1914,7 +1914,7 @@ public class menu : MonoBehaviour
 		obj1.StartMove ();
 		// Looked up by name, so the scene must contain SoldierTarget1 or this throws.
 		enemyTransform = GameObject.Find ("SoldierTarget1").transform;
-		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform.transform;
+		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform;
 	}
 	/// <summary>
 	/// Invoked two seconds after leaving a briefing to clear the shown text after the camera moves
@@ -1991,7 +1991,7 @@ public class menu : MonoBehaviour
 		
 		obj1.StartMove ();
 		enemyTransform = GameObject.Find ("SoldierTarget2").transform;
-		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform.transform;
+		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform;
 	}
 	public void mission3btnclick()
 	{
@@ -2014,7 +2014,7 @@ public class menu : MonoBehaviour
 		
 		obj1.StartMove ();
 		enemyTransform = GameObject.Find ("SoldierTarget3").transform;
-		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform.transform;
+		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform;
 	}
 	public void mission4btnclick()
 	{
@@ -2038,7 +2038,7 @@ public class menu : MonoBehaviour
 		
 		obj1.StartMove ();
 		enemyTransform = GameObject.Find ("SoldierTarget4").transform;
-		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform.transform;
+		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform;
 	}
 	public void mission5btnclick()
 	{
@@ -2060,7 +2060,7 @@ public class menu : MonoBehaviour
 		
 		obj1.StartMove ();
 		enemyTransform = GameObject.Find ("SoldierTarget5").transform;
-		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform.transform;
+		firstCamera.GetComponent<SmoothCameraFollow> ().target = enemyTransform;
 	}
 	/// <summary>
 	/// Mission 6 has no briefing or path; it only shows the coming soon panel.

@@ -70,7 +70,7 @@ public class myActionCam : MonoBehaviour
 	{
 		if (startBool==true) {
 
-			gameObject.transform.root.gameObject.transform.Translate(Vector3.forward*Time.deltaTime*100);
+			gameObject.transform.root.Translate(Vector3.forward*Time.deltaTime*100);
 		}
 		
 		if(enemy!=null)

@@ -66,7 +66,7 @@ public class startmangaerlevelfive : MonoBehaviour {
 			AllText.text += alphabet;
    			AudioSource.PlayClipAtPoint(typingSound,cam.transform.position,PlayerPrefs.GetFloat ("sound"));
    			
-   			if (AllText.text.ToString() == message.ToString()) 
+   			if (AllText.text == message) 
    			{
     	
     			playBtn.SetActive(true);
