@@ -93,11 +93,6 @@ public class Hit_Body : AS_BulletHiter {
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
 						
-			 		Transform pathCameraCopy;	
-			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
-						
-				 	// This assignment is overwritten and never used.
-				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
 					
 					if(gameObject.transform.root.FindChild("Bip001"))
 						GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip001").transform;
@@ -135,7 +130,6 @@ public class Hit_Body : AS_BulletHiter {
 			{
 			anim = gameObject.transform.root.GetComponent<Animation>();
 			isEnemyDead=true;
-			anim = gameObject.transform.root.GetComponent<Animation>();
 			anim.CrossFade("Die");
 			Gun.totalkillenemy++;
 			gameObject.transform.root.GetComponent<Animation>()["Die"].speed = .4f;
@@ -143,10 +137,6 @@ public class Hit_Body : AS_BulletHiter {
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
 				
-			 		Transform pathCameraCopy;	
-			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
-				
-				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
 		
 					// No check here, so a rig without a "Bip001" child throws.
 					GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip001").transform;
@@ -168,10 +158,6 @@ public class Hit_Body : AS_BulletHiter {
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
 				
-			 		Transform pathCameraCopy;	
-			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
-				
-				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
 					if(Application.loadedLevelName.Equals("Level2"))
 					{ 
 					GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip001").transform;
@@ -193,10 +179,6 @@ public class Hit_Body : AS_BulletHiter {
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
 				
-			 		Transform pathCameraCopy;	
-			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
-				
-				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
 					if(Application.loadedLevelName.Equals("Level3"))
 					{ 
 					GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip001").transform;
@@ -217,10 +199,6 @@ public class Hit_Body : AS_BulletHiter {
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
 				
-			 		Transform pathCameraCopy;	
-			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
-				
-				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
 					if(Application.loadedLevelName.Equals("Level4"))
 					{ 
 					GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip01").transform;
@@ -276,10 +254,6 @@ public class Hit_Body : AS_BulletHiter {
 				if(GameObject.FindGameObjectWithTag("myActionCam")!=null)
 				{
 						
-			 		Transform pathCameraCopy;	
-			 		pathCameraCopy =GameObject.FindGameObjectWithTag("myActionCam").transform;
-					
-				 	pathCameraCopy = pathCameraCopy.GetComponent<smoothlookAtCS>().target;
 					
 					if(gameObject.transform.root.FindChild("Bip001"))
 						GameObject.FindGameObjectWithTag("myActionCam").GetComponent<smoothlookAtCS>().target =gameObject.transform.root.FindChild("Bip001").transform;

@@ -136,7 +136,6 @@ public class UserInterface : MonoBehaviour
         Time.timeScale = 1;
         counter = 0;
         counterbool = false;
-        Time.timeScale = 1;
         heliCanFly = false ;
         flyforward = false;
         level1complete = false;
@@ -710,10 +709,7 @@ public void iSoldierMethod()
                 canvas.SetActive(true);
                 if (aditionalCamera)
                 {
-                    if (aditionalCamera)
-                    {
-                        aditionalCamera.SetActive(true);
-                    }
+                    aditionalCamera.SetActive(true);
                 }
                 if (PlayerPrefs.GetInt("adfree", 0) == 0)
                 {

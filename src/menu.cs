@@ -415,8 +415,6 @@ public class menu : MonoBehaviour
 		level4rotatbool = false;
 		level5rotatbool = false;
 		level6rotatbool = false;
-		// Read but never used afterward; the lock checks below read the keys again.
-		int uno2 = PlayerPrefs.GetInt ("Level2Lock");
 		
 		
 		if(PlayerPrefs.GetInt ("unlockgun1") == 1)
@@ -1560,7 +1558,6 @@ public class menu : MonoBehaviour
 		PlayerPrefs.SetFloat ("sound", bar.fillAmount);
 		soundon.SetActive (true);
 		soundoff.SetActive (false);
-		PlayerPrefs.GetFloat ("sound");
 		
 		
 		
