@@ -35,12 +35,12 @@ public class AttackOnCar : MonoBehaviour {
         // Random.Range with ints excludes the maximum, so exactly one of the three ambush setups,
         // 1 to 3, is activated.
         intelligence = Random.Range(1, 4);
-        Greet();
+        ActivateAmbush();
 
          audiosource = GameObject.Find("User Interface").GetComponent<AudioSource>();
        audiosource.volume = PlayerPrefs.GetFloat("sound");
 	 }
-     private void Greet()
+     private void ActivateAmbush()
      {
          switch (intelligence)
          {

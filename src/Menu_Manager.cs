@@ -135,8 +135,8 @@ public class Menu_Manager : MonoBehaviour
 	public Sprite musicOnSprite;
 	[HideInInspector]
 	public Sprite musicOffSprite;
-    private bool soundManager ; 
-    private bool musicManager ;
+    private bool soundMuted ; 
+    private bool musicMuted ;
 	public GameObject startM2;
 	public GameObject startM3;
 	public GameObject startM4;
@@ -176,17 +176,17 @@ public class Menu_Manager : MonoBehaviour
 		}
 		camMusicAudio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("music");
 		camSoundAudio.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat ("sound");
-		// musicManager and soundManager are true when the channel is muted (volume 0). The toggle
-		// buttons flip them before applying the change.
+		// A saved volume of 0 is muted. The toggle buttons flip these flags before applying the
+		// change.
 		if (PlayerPrefs.GetFloat ("music") == 0) {
-						musicManager = true;
+						musicMuted = true;
 				} else {
-						musicManager = false;
+						musicMuted = false;
 				}
 		if (PlayerPrefs.GetFloat ("sound") == 0) {
-			soundManager = true;
+			soundMuted = true;
 		} else {
-			soundManager = false;
+			soundMuted = false;
 		}
 		if (camSoundAudio.GetComponent<AudioSource>().volume ==0) {
 			soundImage.GetComponent<Image>().sprite = soundOFfSprite;
@@ -306,12 +306,12 @@ public class Menu_Manager : MonoBehaviour
 	/// Codes "b".."f" buy guns 1..5 at 2000, 5000, 7000, 10000 and 20000 cash. Example: 6000 cash
 	/// buying "c" saves 1000 and sets unlockgun2 to 1.
 	/// </summary>
-	public void buyBTnclick(string a){
+	public void buyBTnclick(string gunCode){
 		purchase = PlayerPrefs.GetInt ("totalcash");
-		print ("a : " + a);
+		print ("gunCode : " + gunCode);
 		// A gun already unlocked (flag 1) is skipped silently, so repeated taps never charge
 		// twice.
-		if (a == "b" && PlayerPrefs.GetInt ("unlockgun1") == 0) {
+		if (gunCode == "b" && PlayerPrefs.GetInt ("unlockgun1") == 0) {
 			if(purchase >= 2000)
 			{
 				// Cash and the unlock flag are saved together before the UI updates, so the saved
@@ -339,7 +339,7 @@ public class Menu_Manager : MonoBehaviour
 				gun_Status_Select.SetActive(false);
 			}
 		}
-		if (a == "c" && PlayerPrefs.GetInt ("unlockgun2") == 0) {
+		if (gunCode == "c" && PlayerPrefs.GetInt ("unlockgun2") == 0) {
 			
 			if(purchase >= 5000)
 			{
@@ -363,7 +363,7 @@ public class Menu_Manager : MonoBehaviour
 				gun_Status_Select.SetActive(false);
 			}
 		}
-		if (a == "d" && PlayerPrefs.GetInt ("unlockgun3") == 0) {
+		if (gunCode == "d" && PlayerPrefs.GetInt ("unlockgun3") == 0) {
 			if(purchase >= 7000)
 				
 			{
@@ -389,7 +389,7 @@ public class Menu_Manager : MonoBehaviour
 		}
 		
 		
-		if (a == "e" && PlayerPrefs.GetInt ("unlockgun4") == 0) {
+		if (gunCode == "e" && PlayerPrefs.GetInt ("unlockgun4") == 0) {
 			
 			if(purchase >= 10000)
 				
@@ -414,7 +414,7 @@ public class Menu_Manager : MonoBehaviour
 				gun_Status_Select.SetActive(false);
 			}
 		}
-		if (a == "f" && PlayerPrefs.GetInt ("unlockgun5") == 0) {
+		if (gunCode == "f" && PlayerPrefs.GetInt ("unlockgun5") == 0) {
 
 			
 			if(purchase >= 20000)
@@ -457,17 +457,17 @@ public class Menu_Manager : MonoBehaviour
 	/// </summary>
 	public void musicbtnclick()
 	{
-		musicManager=!musicManager;
+		musicMuted=!musicMuted;
 
 		AudioSource.PlayClipAtPoint (clickSound, camSoundAudio.transform.position, PlayerPrefs.GetFloat("sound"));
-		if (musicManager) {
+		if (musicMuted) {
 			PlayerPrefs.SetFloat("music",0);
 			if(PlayerPrefs.GetFloat("music")==0)
 			{	
 				musicImage.GetComponent<Image>().sprite = musicOffSprite;
 			}
 
-		} else if (!musicManager) {
+		} else if (!musicMuted) {
 			PlayerPrefs.SetFloat("music",1);
 			if(PlayerPrefs.GetFloat("music")==1)
 			{	
@@ -482,18 +482,18 @@ public class Menu_Manager : MonoBehaviour
 					
 	}
 	/// <summary>
-	/// Called through Invoke from sound_on_btn_click after soundManager has already been flipped.
+	/// Called through Invoke from sound_on_btn_click after soundMuted has already been flipped.
 	/// The click sound plays only when turning sound on, at the new volume of 1.
 	/// </summary>
 	public void sounddel(){
-		if (soundManager ) {
+		if (soundMuted ) {
 			PlayerPrefs.SetFloat("sound",0);
 			if(PlayerPrefs.GetFloat("sound")==0)
 			{	
 				
 				soundImage.GetComponent<Image>().sprite = soundOFfSprite;
 			}
-		} else if (!soundManager) {
+		} else if (!soundMuted) {
 			PlayerPrefs.SetFloat("sound",1);
 			if(PlayerPrefs.GetFloat("sound")==1)
 			{	
@@ -508,41 +508,41 @@ public class Menu_Manager : MonoBehaviour
 	/// Flips the mute state now and applies it 0.1 seconds later through sounddel.
 	/// </summary>
 	public void sound_on_btn_click(){
-		soundManager=!soundManager;
+		soundMuted=!soundMuted;
 		Invoke("sounddel",0.1f);
 	}
 	
 	/// <summary>
 	/// Maps "1".."6" to scenes Level1..Level6. Any other string loads nothing.
 	/// </summary>
-	public void load_Level(string a)
+	public void load_Level(string level)
 	{
-		if (a == "1") {
+		if (level == "1") {
 			
 			Application.LoadLevel ("Level1");
 			
 		}
-		if (a == "2") {
+		if (level == "2") {
 			
 			Application.LoadLevel ("Level2");
 			
 		}
 		
-		if (a == "3") {
+		if (level == "3") {
 			
 			Application.LoadLevel ("Level3");
 			
 		}
-		if (a == "4") {
+		if (level == "4") {
 			Application.LoadLevel ("Level4");
 			
 		}
-		if (a == "5") {
+		if (level == "5") {
 			
 			Application.LoadLevel ("Level5");
 			
 		}
-		if (a == "6") {
+		if (level == "6") {
 			
 			Application.LoadLevel ("Level6");
 			
@@ -904,11 +904,11 @@ public class Menu_Manager : MonoBehaviour
 	/// </summary>
 	IEnumerator TypeText()
 	{
-		foreach (char alphabet in message[typemsgindex].ToCharArray())
+		foreach (char letter in message[typemsgindex].ToCharArray())
 		{
 			if (home_ScreenBool)
 			{
-				AllText.text += alphabet;
+				AllText.text += letter;
 				yield return new WaitForSeconds(letterPause);
 			}
 		}

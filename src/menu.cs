@@ -15,34 +15,34 @@ public class menu : MonoBehaviour
 
 		public GameObject shopbtn;
 	/// <summary>
-	/// Picks the briefing text from the mission number in qwe and starts the typewriter; any value
-	/// outside 1 to 5 leaves the message empty, so nothing is typed.
+	/// Picks the briefing text from missionNumber and starts the typewriter; any value outside 1 to
+	/// 5 leaves the message empty, so nothing is typed.
 	/// </summary>
 	public void startwriting()
 	{
 		message = "";
 		
-		if (qwe == 1) 
+		if (missionNumber == 1) 
 		{
 			message = message1;
 			
 		} 
-		else if(qwe == 2)
+		else if(missionNumber == 2)
 		{
 			message = message2;
 
 		}
-		else if(qwe == 3)
+		else if(missionNumber == 3)
 		{
 			message = message3;
 			
 		}
-		else if(qwe == 4)
+		else if(missionNumber == 4)
 		{
 			message = message4;
 			
 		}
-		else if(qwe == 5)
+		else if(missionNumber == 5)
 		{
 			message = message5;
 			
@@ -59,12 +59,12 @@ public class menu : MonoBehaviour
 	/// </summary>
 	IEnumerator TypeText()
 	{
-		foreach (char alphabet in message.ToCharArray ()) 
+		foreach (char letter in message.ToCharArray ()) 
 		{
 			if(missionDetailDialog)
 			{
 				
-			AllText.text += alphabet;
+			AllText.text += letter;
 			// Each letter tick uses the saved sound volume, which is 0 when never set, so typing
 			// is silent until sound is turned up.
 			AudioSource.PlayClipAtPoint(typingSound,cam.transform.position,PlayerPrefs.GetFloat("sound"));
@@ -1752,8 +1752,7 @@ public class menu : MonoBehaviour
 	}
 	public GameObject playbtn1;
 	/// <summary>
-	/// Loads the scene for the mission number in qwe; any other value only shows the loading
-	/// overlay.
+	/// Loads the scene for missionNumber; any other value only shows the loading overlay.
 	/// </summary>
 	public void PlaybtnClick()
 	{
@@ -1762,24 +1761,24 @@ public class menu : MonoBehaviour
 		AudioSource.PlayClipAtPoint(click,cam.transform.position,PlayerPrefs.GetFloat("sound"));
 		
 		Loading.SetActive (true);
-		if(qwe == 1)
+		if(missionNumber == 1)
 		{
 			
 			Application.LoadLevel ("Level1");
 		}
-		if(qwe == 2)
+		if(missionNumber == 2)
 		{
 			Application.LoadLevel ("Level2");
 		}
-		if(qwe == 3)
+		if(missionNumber == 3)
 		{
 			Application.LoadLevel ("Level3");
 		}
-		if(qwe == 4)
+		if(missionNumber == 4)
 		{
 			Application.LoadLevel ("Level4");
 		}
-		if(qwe == 5)
+		if(missionNumber == 5)
 		{
 			Application.LoadLevel ("Level5");
 		}
@@ -1866,7 +1865,7 @@ public class menu : MonoBehaviour
 	public static bool missionDetailDialog = false;
 	public static bool animationRun = false;
 	public static bool  inAppBool=false;
-	public static int qwe;
+	public static int missionNumber;
 	public Text notenoughmoney;
 	public AudioSource bg3;
 	
@@ -1888,12 +1887,12 @@ public class menu : MonoBehaviour
 	/// map camera along Target1Path toward the object named SoldierTarget1. The briefing appears
 	/// three seconds later, once the camera has arrived.
 	/// </summary>
-	public void mission1btnclick(int abc)
+	public void mission1btnclick(int mission)
 	{
 		comingsoon.SetActive (false);
 		
 		shopbtn.SetActive (false);
-		qwe = abc;
+		missionNumber = mission;
 		// Restarting from point 0 keeps the camera from resuming a previous path part way.
 		firstCamera.GetComponent<iMove>().currentPoint = 0;
 		AudioSource.PlayClipAtPoint(whooshSound,cam.transform.position,PlayerPrefs.GetFloat("sound"));
@@ -1923,16 +1922,16 @@ public class menu : MonoBehaviour
 		AllText.text = string.Empty;
 	}
 	/// <summary>
-	/// Leaves a briefing: clears qwe and the message so the play button cannot start a mission,
-	/// flies back along Target1PathBack from point 1, and restores the map targets after three
-	/// seconds.
+	/// Leaves a briefing: clears missionNumber and the message so the play button cannot start a
+	/// mission, flies back along Target1PathBack from point 1, and restores the map targets after
+	/// three seconds.
 	/// </summary>
 	public void mission1Backbtnclick()
 	{
 		comingsoon.SetActive (false);
 		
 		playbtn1.SetActive (false);
-		qwe = 0;
+		missionNumber = 0;
 		AllText.text = string.Empty;
 		message = string.Empty;
 		// With the message empty the coroutine finishes at once and types nothing.
@@ -1974,7 +1973,7 @@ public class menu : MonoBehaviour
 		
 		comingsoon.SetActive (false);
 		
-		qwe = 2;
+		missionNumber = 2;
 		firstCamera.GetComponent<iMove> ().currentPoint = 0;
 		
 		animationRun = true;
@@ -1995,7 +1994,7 @@ public class menu : MonoBehaviour
 		shopbtn.SetActive (false);
 		
 		comingsoon.SetActive (false);
-		qwe = 3;
+		missionNumber = 3;
 		firstCamera.GetComponent<iMove> ().currentPoint = 0;
 		
 		
@@ -2018,7 +2017,7 @@ public class menu : MonoBehaviour
 		shopbtn.SetActive (false);
 		
 		comingsoon.SetActive (false);
-		qwe = 4;
+		missionNumber = 4;
 		firstCamera.GetComponent<iMove> ().currentPoint = 0;
 		
 		
@@ -2041,7 +2040,7 @@ public class menu : MonoBehaviour
 	{
 		shopbtn.SetActive (false);
 		comingsoon.SetActive (false);
-		qwe = 5;
+		missionNumber = 5;
 		firstCamera.GetComponent<iMove> ().currentPoint = 0;
 		
 		

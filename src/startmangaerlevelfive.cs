@@ -61,9 +61,9 @@ public class startmangaerlevelfive : MonoBehaviour {
 	
 	IEnumerator TypeText () 
 	{
-		foreach (char alphabet in message.ToCharArray()) 
+		foreach (char letter in message.ToCharArray()) 
 		{
-			AllText.text += alphabet;
+			AllText.text += letter;
    			AudioSource.PlayClipAtPoint(typingSound,cam.transform.position,PlayerPrefs.GetFloat ("sound"));
    			
    			if (AllText.text == message) 

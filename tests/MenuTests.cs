@@ -260,7 +260,7 @@ public class MenuTests
 		Start("Menu", () => { menu.levelSelection = true; UserInterface.level2complete = true; });
 		Wait(3.2f);
 		Assert.True(Shown("Mission3DetailGM"));
-		Assert.Equal(3, menu.qwe);
+		Assert.Equal(3, menu.missionNumber);
 		Assert.False(UserInterface.level2complete);
 	}
 
