@@ -63,7 +63,7 @@ public class TouchCamera : MonoBehaviour
                 // Sine of the angle between the old and new finger vectors comes from the cross
                 // product over both lengths, clamped to avoid NaN from Asin, and is then converted
                 // from radians to degrees.
-                transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1f, 1f)) / 0.0174532925f));
+                transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1f, 1f)) * Mathf.Rad2Deg));
                 // Spreading the fingers shrinks orthographicSize, zooming in; a zero finger
                 // distance would divide by zero.
                 GetComponent<Camera>().orthographicSize *= oldTouchDistance / newTouchDistance;
