@@ -143,7 +143,7 @@ public class zoomcontroller : MonoBehaviour {
 
 							if (Gun.Zooming) {
 
-							pivotPoint = new Vector2((float)(Screen.width / 2), (float)(Screen.height / 2));
+							pivotPoint = new Vector2(Screen.width / 2, Screen.height / 2);
                         	GUIUtility.RotateAroundPivot(rotAngle, pivotPoint);
 								GUI.DrawTexture(new Rect(Screen.width*0.44f, Screen.height*0.05f, Screen.width*0.40f, Screen.width*0.4f), xx);
 
