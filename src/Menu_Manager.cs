@@ -189,14 +189,14 @@ public class Menu_Manager : MonoBehaviour
 			soundMuted = false;
 		}
 		if (camSoundAudio.GetComponent<AudioSource>().volume ==0) {
-			soundImage.GetComponent<Image>().sprite = soundOFfSprite;
+			soundImage.sprite = soundOFfSprite;
 		} else {
-			soundImage.GetComponent<Image>().sprite =soundOnSprite;
+			soundImage.sprite =soundOnSprite;
 		}
 		if(camMusicAudio.GetComponent<AudioSource>().volume==0) {
-			musicImage.GetComponent<Image>().sprite =musicOffSprite;
+			musicImage.sprite =musicOffSprite;
 		} else {
-			musicImage.GetComponent<Image>().sprite =musicOnSprite;
+			musicImage.sprite =musicOnSprite;
 		}
 
 		}
@@ -232,7 +232,7 @@ public class Menu_Manager : MonoBehaviour
 			bG_GO.SetActive(true);
 			boss_GO.SetActive(true);
 			msg_GO.SetActive(true);
-			bG_Image.gameObject.GetComponent<Image>().fillAmount = 0;
+			bG_Image.fillAmount = 0;
 			store_txt.gameObject.SetActive(false);
 			guns_Model_All.SetActive(false);
 			panel_Go.SetActive(false);
@@ -464,14 +464,14 @@ public class Menu_Manager : MonoBehaviour
 			PlayerPrefs.SetFloat("music",0);
 			if(PlayerPrefs.GetFloat("music")==0)
 			{	
-				musicImage.GetComponent<Image>().sprite = musicOffSprite;
+				musicImage.sprite = musicOffSprite;
 			}
 
 		} else if (!musicMuted) {
 			PlayerPrefs.SetFloat("music",1);
 			if(PlayerPrefs.GetFloat("music")==1)
 			{	
-				musicImage.GetComponent<Image>().sprite = musicOnSprite;
+				musicImage.sprite = musicOnSprite;
 				
 			}
 			AudioSource.PlayClipAtPoint (clickSound, camSoundAudio.transform.position, PlayerPrefs.GetFloat("sound"));
@@ -491,14 +491,14 @@ public class Menu_Manager : MonoBehaviour
 			if(PlayerPrefs.GetFloat("sound")==0)
 			{	
 				
-				soundImage.GetComponent<Image>().sprite = soundOFfSprite;
+				soundImage.sprite = soundOFfSprite;
 			}
 		} else if (!soundMuted) {
 			PlayerPrefs.SetFloat("sound",1);
 			if(PlayerPrefs.GetFloat("sound")==1)
 			{	
 				
-				soundImage.GetComponent<Image>().sprite = soundOnSprite;
+				soundImage.sprite = soundOnSprite;
 				
 			}
 			AudioSource.PlayClipAtPoint (clickSound, camSoundAudio.transform.position, PlayerPrefs.GetFloat("sound"));
@@ -592,7 +592,7 @@ public class Menu_Manager : MonoBehaviour
 			bG_GO.SetActive(true);
 			boss_GO.SetActive(true);
 			msg_GO.SetActive(true);
-			bG_Image.gameObject.GetComponent<Image>().fillAmount = 0;
+			bG_Image.fillAmount = 0;
 			lvls_Detail.SetActive(false);
 			// Stops the running typing loop before starting a new one. Otherwise two loops would
 			// append letters into AllText at the same time.
@@ -622,7 +622,7 @@ public class Menu_Manager : MonoBehaviour
 			guns_Model_All.SetActive(false);
 			guns_Btn.SetActive(false);
 			panel_Go.SetActive(false);
-			bG_Image.gameObject.GetComponent<Image>().fillAmount = 0;
+			bG_Image.fillAmount = 0;
 			lvls_Detail.SetActive(false);
 			StopAllCoroutines();
 			StartCoroutine(startwriting());
@@ -931,7 +931,7 @@ public class Menu_Manager : MonoBehaviour
 				bG_GO.SetActive (true);
 				boss_GO.SetActive (true);
 				msg_GO.SetActive (true);
-				bG_Image.gameObject.GetComponent<Image> ().fillAmount = 0;
+				bG_Image.fillAmount = 0;
 				lvls_Detail.SetActive (false);
 				StopAllCoroutines ();
 				StartCoroutine (startwriting ());
@@ -967,7 +967,7 @@ public class Menu_Manager : MonoBehaviour
 				guns_Model_All.SetActive (false);
 				guns_Btn.SetActive (false);
 				panel_Go.SetActive (false);
-				bG_Image.gameObject.GetComponent<Image> ().fillAmount = 0;
+				bG_Image.fillAmount = 0;
 				lvls_Detail.SetActive (false);
 				StopAllCoroutines ();
 				StartCoroutine (startwriting ());
@@ -1121,7 +1121,7 @@ public class Menu_Manager : MonoBehaviour
 			}
 		}
 		
-		if (bG_Image.gameObject.GetComponent<Image>().fillAmount != 1 || bG_Image.gameObject.GetComponent<Image>().fillAmount != 0)
+		if (bG_Image.fillAmount != 1 || bG_Image.fillAmount != 0)
 		{
 			
 			// Store opening animation. Image.fillAmount is clamped to the range 0..1, so adding
@@ -1129,9 +1129,9 @@ public class Menu_Manager : MonoBehaviour
 			// fires once, and the store contents appear.
 			if (gun_bool_Msn && gun_SelectionBool)
 			{
-				bG_Image.gameObject.GetComponent<Image>().fillAmount += 0.04f;
+				bG_Image.fillAmount += 0.04f;
 				
-				if (bG_Image.gameObject.GetComponent<Image>().fillAmount == 1)
+				if (bG_Image.fillAmount == 1)
 				{
 					gun_bool_Msn = false;
 					panel_Go.SetActive(true);
@@ -1149,9 +1149,9 @@ public class Menu_Manager : MonoBehaviour
 			// completing level 2) shows mission 3.
 			if (mission_bool_Msn && missionSelectionBool)
 			{
-				bG_Image.gameObject.GetComponent<Image>().fillAmount += 0.04f;
+				bG_Image.fillAmount += 0.04f;
 				
-				if (bG_Image.gameObject.GetComponent<Image>().fillAmount == 1)
+				if (bG_Image.fillAmount == 1)
 				{
 					mission_bool_Msn = false;
 					title_txt_Image.gameObject.SetActive(false);

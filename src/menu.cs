@@ -112,14 +112,12 @@ public class menu : MonoBehaviour
 	/// </summary>
 	public void HideCashMessage()
 	{
-		notenoughmoney = notenoughmoney.GetComponent<Text> ();
 		var tempColor = notenoughmoney.color;
 		tempColor.a = 0f;
 		notenoughmoney.color = tempColor;
 	}
 	public void ShowCashMessage()
 	{
-		notenoughmoney = notenoughmoney.GetComponent<Text> ();
 		var tempColor = notenoughmoney.color;
 		tempColor.a = 1f;
 		notenoughmoney.color = tempColor;
@@ -449,7 +447,6 @@ public class menu : MonoBehaviour
 		damagePower.fillAmount = 0.4f; 
 		rofPower.fillAmount = 0.52f;
 		aPower.fillAmount = 0.4f;
-		highscroe = highscroe.GetComponent<Text> ();
 		// GetInt returns 0 when the key was never saved, so a fresh install shows zero cash.
 		totalMcash = PlayerPrefs.GetInt ("totalcash");
 		highscroe.text = totalMcash.ToString();
